@@ -8,8 +8,7 @@ using System.Net.Http.Headers;
 using System.Management;
 
 using LoadConfig;
-using Xoa_phim;
-using AutoClosingMessageBox;
+using AutoClosingMessageBoxFactory;
 using System.IO.Compression;
 using Newtonsoft.Json;
 

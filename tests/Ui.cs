@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xem_gio;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Xem_gio.Tests
+{
+    /// <summary>
+    /// Opens Form_xem_gio as Program does (in a fresh working folder, which holds config.sys) and
+    /// answers every message box: the next queued answer, else OK. Messages keeps caption and text.
+    /// </summary>
+    public sealed class Ui : IDisposable
+    {
+        public readonly Form_xem_gio Form;
+        public readonly List<string> Messages = new List<string>();
+        public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+        readonly Timer timer = new Timer { Interval = 20 };
+
+        public Ui(string folder = null)
+        {
+            Directory.SetCurrentDirectory(folder ?? NewFolder());
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    Messages.Add(box.Text + ": " + string.Join(" ", box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box))));
+                    box.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
+                }
+            };
+            timer.Start();
+            Form = new Form_xem_gio();
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "xem_gio_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        public T Get<T>(string name) => (T)typeof(Form_xem_gio).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+
+        public Control this[string name] => Get<Control>(name);
+
+        /// <summary>Raises a control's event as the user's action would (OnClick, OnKeyDown, ...).</summary>
+        public void Raise(string name, string on, EventArgs e)
+        {
+            object control = Get<object>(name);
+            control.GetType().GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+            Application.DoEvents();
+        }
+
+        public void Click(string name) => Raise(name, "OnClick", EventArgs.Empty);
+
+        public void Enter(string name) => Raise(name, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+
+        public bool Said(string text) => Messages.Any(m => m.Contains(text));
+
+        public void Dispose()
+        {
+            Form.Close();
+            Application.DoEvents();
+            timer.Dispose();
+        }
+    }
+}
