@@ -240,7 +240,7 @@ namespace Xem_gio
         {
             try
             {
-                SqlCommand cmd = new SqlCommand("INSERT INTO BAO_CAO_ONLINE (ProcessorId, tu_ngay, den_ngay, so_dong, ngay) SELECT @ProcessorId, @tu_ngay, @den_ngay, COUNT(*), @ngay FROM " + lbl_ProcessorId.Text, Connection_4750);
+                SqlCommand cmd = new SqlCommand("INSERT INTO BAO_CAO_ONLINE (ProcessorId, tu_ngay, den_ngay, so_dong, ngay) VALUES (@ProcessorId, @tu_ngay, @den_ngay, (SELECT COUNT(*) FROM " + lbl_ProcessorId.Text + "), @ngay)", Connection_4750);
                 cmd.Parameters.AddWithValue("@ProcessorId", lbl_ProcessorId.Text);
                 cmd.Parameters.AddWithValue("@tu_ngay", DateTime.ParseExact(dateTimePicker_tu_ngay_xem.Text, "dd/MM/yyyy", null).ToString("yyyy-MM-dd"));
                 cmd.Parameters.AddWithValue("@den_ngay", DateTime.ParseExact(dateTimePicker_den_ngay_xem.Text, "dd/MM/yyyy", null).ToString("yyyy-MM-dd"));

@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Starts the SQL Server stand-in (127.0.0.1,14330, login sa / Xem@gio1, data in ~/xem_gio_data,
+# 4750 DB and HIS created from their scripts when missing), then the form in its output folder.
+set -eu
+top=$(cd "$(dirname "$0")" && pwd)
+app=$top/src/bin/Debug/net48
+sql=$top/stubs/SqlServer/bin/Debug/net48
+[ -f "$app/Xem_gio.exe" ] || dotnet build "$top/tests/Xem_gio.Tests.csproj" >/dev/null
+mono "$sql/SqlServer.exe" 14330 sa 'Xem@gio1' "$HOME/xem_gio_data" DB4750="$app/Schema_4750.sql" HIS_ST="$sql/his_schema.sql" HIS_HA="$sql/his_schema.sql" &
+trap 'kill $(jobs -p) 2>/dev/null' EXIT
+cd "$app"
+LANG=vi_VN.UTF-8 mono Xem_gio.exe
