@@ -720,7 +720,7 @@ namespace Xem_gio
 
             using (var client = new HttpClient())
             {
-                client.BaseAddress = new Uri("https://egw.baohiemxahoi.gov.vn/");
+                client.BaseAddress = new Uri(System.Configuration.ConfigurationManager.AppSettings["egw_url"]);
                 client.DefaultRequestHeaders.Accept.Clear();
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -734,7 +734,7 @@ namespace Xem_gio
                 try
                 {
                     Ping myPing = new Ping();
-                    PingReply reply = myPing.Send("www.google.com", 200);
+                    PingReply reply = myPing.Send(System.Configuration.ConfigurationManager.AppSettings["ping_host"], 200);
 
                     if (reply.Status.ToString() == "Success")
                     {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using LoadConfig;
@@ -22,10 +21,7 @@ namespace Xem_gio.Tests
 
         public Db()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = Ui.FreePort();
             Server = "127.0.0.1," + port;
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             process = Process.Start(new ProcessStartInfo("mono", string.Join(" ", "\"" + Path.Combine(bin, "SqlServer.exe") + "\"", port, User, Password,

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Xem_gio;
@@ -20,6 +22,11 @@ namespace Xem_gio.Tests
         public readonly List<string> Messages = new List<string>();
         public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
         readonly Timer timer = new Timer { Interval = 20 };
+
+        static Ui()
+        {
+            Egw.Settings();
+        }
 
         public Ui(string folder = null)
         {
@@ -44,6 +51,15 @@ namespace Xem_gio.Tests
             string folder = Path.Combine(Path.GetTempPath(), "xem_gio_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
+        }
+
+        public static int FreePort()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return port;
         }
 
         public T Get<T>(string name) => (T)typeof(Form_xem_gio).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
