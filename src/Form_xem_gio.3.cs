@@ -396,6 +396,7 @@ namespace Xem_gio
         {
             try
             {
+                dongchon = e.RowIndex;
                 txt_stt_all.Text = dataGridView_xem_ngay.Rows[e.RowIndex].Cells["stt_all"].Value.ToString();
                 try
                 {
@@ -513,6 +514,7 @@ namespace Xem_gio
             cbo_ten_ktv_bn.Text = "";
             try
             {
+                dongchon = e.RowIndex;
                 txt_stt_bn.Text = dataGridView_cls_bn.Rows[e.RowIndex].Cells["stt_bn"].Value.ToString();
                 try
                 {

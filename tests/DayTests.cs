@@ -1,6 +1,4 @@
 using System;
-using System.Data;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,12 +6,7 @@ namespace Xem_gio.Tests
 {
     public class DayTests
     {
-        static string[] Column(Ui ui, string grid, string column)
-        {
-            return ((DataTable)ui.Get<DataGridView>(grid).DataSource).Rows.Cast<DataRow>().Select(r => r[column].ToString()).ToArray();
-        }
-
-        static void Days(Ui ui, int from, int to)
+        public static void Days(Ui ui, int from, int to)
         {
             ui.Get<DateTimePicker>("dateTimePicker_tu_ngay_xem").Value = new DateTime(2026, 12, from);
             ui.Get<DateTimePicker>("dateTimePicker_den_ngay_xem").Value = new DateTime(2026, 12, to);
@@ -42,19 +35,19 @@ namespace Xem_gio.Tests
                 {
                     Days(ui, 1, 2);
                     ui.Click("bnt_nap_ngay");
-                    Assert.Equal(new[] { "I1", "I5" }, Column(ui, "dataGridView_xem_ngay", "idtt"));
-                    Assert.Equal(new[] { "BS1", "BS2" }, Column(ui, "dataGridView_xem_ngay", "manv"));
+                    Assert.Equal(new[] { "I1", "I5" }, ui.Column("dataGridView_xem_ngay", "idtt"));
+                    Assert.Equal(new[] { "BS1", "BS2" }, ui.Column("dataGridView_xem_ngay", "manv"));
                     Assert.Equal("2", db.Query("DB4750", "SELECT so_dong FROM BAO_CAO_ONLINE").Rows[0][0].ToString());
 
                     ui["cbo_loai_kt_all"].Text = "Phẫu thuật - Thủ thuật";
                     ui.Click("bnt_nap_ngay");
-                    Assert.Equal(new[] { "I5" }, Column(ui, "dataGridView_xem_ngay", "idtt"));
+                    Assert.Equal(new[] { "I5" }, ui.Column("dataGridView_xem_ngay", "idtt"));
 
                     ui["cbo_phien_ban_his"].Text = "6.0";
                     ui["cbo_loai_kt_all"].Text = "Tất cả";
                     ui.Click("bnt_nap_ngay");
-                    Assert.Equal(new[] { "K1", "MK3" }, Column(ui, "dataGridView_xem_ngay", "idtt"));
-                    Assert.Equal("01/12/2026 08:30:00", DateTime.Parse(Column(ui, "dataGridView_xem_ngay", "ngaygiobd")[0]).ToString("dd/MM/yyyy HH:mm:ss"));
+                    Assert.Equal(new[] { "K1", "MK3" }, ui.Column("dataGridView_xem_ngay", "idtt"));
+                    Assert.Equal("01/12/2026 08:30:00", DateTime.Parse(ui.Column("dataGridView_xem_ngay", "ngaygiobd")[0]).ToString("dd/MM/yyyy HH:mm:ss"));
                 }
             }
         }
@@ -87,17 +80,17 @@ namespace Xem_gio.Tests
                     ui.Click("bnt_nap_ngay");
                     ui.Click("btn_kiem_tra_ngay");
                     Assert.True(ui.Said("Chương trình phát hiện 8 lỗi."));
-                    string[] ketqua = Column(ui, "dataGridView_xem_ngay", "ketqua");
+                    string[] ketqua = ui.Column("dataGridView_xem_ngay", "ketqua");
                     Assert.Contains("Bắt đầu trước chỉ định", ketqua[0]);
                     Assert.Contains("Kết thúc trước bắt đầu", ketqua[1]);
                     Assert.Contains("Ra viện trước kết thúc", ketqua[2]);
                     Assert.Contains("Làm dưới 5 phút", ketqua[3]);
                     Assert.Equal("", ketqua[8]);
-                    Assert.Equal(new[] { "", "", "", "", "6;", "5;", "", "", "" }, Column(ui, "dataGridView_xem_ngay", "trung"));
-                    Assert.Equal(new[] { "", "", "", "", "", "", "8;", "7;", "" }, Column(ui, "dataGridView_xem_ngay", "dongthoi"));
+                    Assert.Equal(new[] { "", "", "", "", "6;", "5;", "", "", "" }, ui.Column("dataGridView_xem_ngay", "trung"));
+                    Assert.Equal(new[] { "", "", "", "", "", "", "8;", "7;", "" }, ui.Column("dataGridView_xem_ngay", "dongthoi"));
 
                     ui.Click("btn_loc_loi_all");
-                    Assert.Equal(new[] { "R1", "R2", "R3", "R4", "R5", "R6", "R7", "R8" }, Column(ui, "dataGridView_xem_ngay", "idtt"));
+                    Assert.Equal(new[] { "R1", "R2", "R3", "R4", "R5", "R6", "R7", "R8" }, ui.Column("dataGridView_xem_ngay", "idtt"));
 
                     Days(ui, 11, 11);
                     ui.Click("bnt_nap_ngay");

@@ -74,7 +74,33 @@ namespace Xem_gio.Tests
             Application.DoEvents();
         }
 
-        public void Click(string name) => Raise(name, "OnClick", EventArgs.Empty);
+        /// <summary>Selects the control's tab, as the user does before clicking it, then clicks it.</summary>
+        public void Click(string name)
+        {
+            for (Control c = this[name]; c != null; c = c.Parent)
+            {
+                if (c is TabPage)
+                {
+                    ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+                }
+            }
+            Raise(name, "OnClick", EventArgs.Empty);
+        }
+
+        public void MouseClick(string name) => Raise(name, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
+        public void RowHeader(string grid, int row) => Raise(grid, "OnRowHeaderMouseClick", new DataGridViewCellMouseEventArgs(-1, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+
+        public void Pick(string combo, string item)
+        {
+            ComboBox box = Get<ComboBox>(combo);
+            box.SelectedIndex = box.Items.IndexOf(item);
+            Application.DoEvents();
+        }
+
+        public void Admin() => this["txt_admin_password"].Text = DateTime.Now.ToString("ddHHmm");
+
+        public string[] Column(string grid, string column) => ((System.Data.DataTable)Get<DataGridView>(grid).DataSource).Rows.Cast<System.Data.DataRow>().Select(r => r[column].ToString()).ToArray();
 
         public void Enter(string name) => Raise(name, "OnKeyDown", new KeyEventArgs(Keys.Enter));
 
@@ -82,6 +108,7 @@ namespace Xem_gio.Tests
 
         public void Dispose()
         {
+            File.AppendAllText("/tmp/ui_msgs.txt", "----\n" + string.Join("\n", Messages) + "\n");
             Form.Close();
             Application.DoEvents();
             timer.Dispose();
