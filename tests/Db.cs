@@ -64,6 +64,8 @@ namespace Xem_gio.Tests
 
         static string Day(string time) => DateTime.Parse(time).ToString("yyyy-MM-dd 00:00:00");
 
+        static string Full(string time) => DateTime.Parse(time).ToString("yyyy-MM-dd HH:mm:ss");
+
         static string Clock(string time) => DateTime.Parse(time).ToString("1900-01-01 HH:mm:ss");
 
         /// <summary>A service in both HIS catalogues and in DM_TT39.</summary>
@@ -83,7 +85,7 @@ namespace Xem_gio.Tests
         {
             Sql("HIS_ST", $"INSERT INTO thanhtoan (sophieu, makcb, ngay, gio, manv, makkn, t_bhtt) VALUES ('D{idtt}', '{makcb}', '{Day(cd)}', '{Clock(cd)}', 'BSCD', 'K1', 100) "
                 + $"INSERT INTO thanhtoanct (idtt, sophieu, mahh, tienbh) VALUES ('{idtt}', 'D{idtt}', '{mahh}', 50) "
-                + $"INSERT INTO dalam (idtt, ngaygiobd, ngay, gio, manv, manvktv, InstrumentID) VALUES ('{idtt}', '{bd}', '{Day(kt)}', '{Clock(kt)}', '{manv}', '{ktv}', '{may}')");
+                + $"INSERT INTO dalam (idtt, ngaygiobd, ngay, gio, manv, manvktv, InstrumentID) VALUES ('{idtt}', '{Full(bd)}', '{Day(kt)}', '{Clock(kt)}', '{manv}', '{ktv}', '{may}')");
         }
 
         /// <summary>HIS 3.0 surgery PT + idtt on ticket T + idtt.</summary>
@@ -91,24 +93,24 @@ namespace Xem_gio.Tests
         {
             Sql("HIS_ST", $"INSERT INTO thanhtoan (sophieu, makcb, ngay, gio, manv, makkn, t_bhtt) VALUES ('T{idtt}', '{makcb}', '{Day(cd)}', '{Clock(cd)}', 'BSCD', 'K1', 100) "
                 + $"INSERT INTO thanhtoanct (idtt, sophieu, mahh, tienbh) VALUES ('{idtt}', 'T{idtt}', '{mahh}', 100) "
-                + $"INSERT INTO phauthuat (sophieu, sophieutt, mahh, ngaygiobdmo, ngaygioktmo) VALUES ('PT{idtt}', 'T{idtt}', '{mahh}', '{bd}', '{kt}') "
+                + $"INSERT INTO phauthuat (sophieu, sophieutt, mahh, ngaygiobdmo, ngaygioktmo) VALUES ('PT{idtt}', 'T{idtt}', '{mahh}', '{Full(bd)}', '{Full(kt)}') "
                 + $"INSERT INTO nguoithuchien (sophieu, manv) VALUES ('PT{idtt}', '{manv}')");
         }
 
         /// <summary>HIS 6.0 result (ticket D + id, ketquacls.mathanhtoanct = id).</summary>
         public void Cls60(string id, string makcb, string mahh, string cd, string bd, string kt, string manv, string ktv = "", string may = "")
         {
-            Sql("HIS_ST", $"INSERT INTO thanhtoan (sophieu, mathanhtoan, makcb, ngay, manv, makk) VALUES ('D{id}', 'M{id}', '{makcb}', '{cd}', 'BSCD', 'K1') "
+            Sql("HIS_ST", $"INSERT INTO thanhtoan (sophieu, mathanhtoan, makcb, ngay, manv, makk) VALUES ('D{id}', 'M{id}', '{makcb}', '{Full(cd)}', 'BSCD', 'K1') "
                 + $"INSERT INTO thanhtoanct (idtt, mathanhtoan, mahh, tienbh) VALUES ('C{id}', 'M{id}', '{mahh}', 50) "
-                + $"INSERT INTO ketquacls (idtt, mathanhtoanct, mathanhtoan, makcb, mahh, ngayth, ngaylam, manvlam, maktvlam, InstrumentID) VALUES ('{id}', '{id}', 'M{id}', '{makcb}', '{mahh}', '{bd}', '{kt}', '{manv}', '{ktv}', '{may}')");
+                + $"INSERT INTO ketquacls (idtt, mathanhtoanct, mathanhtoan, makcb, mahh, ngayth, ngaylam, manvlam, maktvlam, InstrumentID) VALUES ('{id}', '{id}', 'M{id}', '{makcb}', '{mahh}', '{Full(bd)}', '{Full(kt)}', '{manv}', '{ktv}', '{may}')");
         }
 
         /// <summary>HIS 6.0 surgery (ticket T + id, payment M + id).</summary>
         public void Pt60(string id, string makcb, string mahh, string cd, string bd, string kt, string manv)
         {
-            Sql("HIS_ST", $"INSERT INTO thanhtoan (sophieu, mathanhtoan, makcb, ngay, manv, makk) VALUES ('T{id}', 'M{id}', '{makcb}', '{cd}', 'BSCD', 'K1') "
+            Sql("HIS_ST", $"INSERT INTO thanhtoan (sophieu, mathanhtoan, makcb, ngay, manv, makk) VALUES ('T{id}', 'M{id}', '{makcb}', '{Full(cd)}', 'BSCD', 'K1') "
                 + $"INSERT INTO thanhtoanct (idtt, mathanhtoan, mahh, tienbh) VALUES ('C{id}', 'M{id}', '{mahh}', 100) "
-                + $"INSERT INTO phauthuat (sophieu, maphauthuat, mathanhtoan, makcb, mahh, ngaybatdaumo, ngayketthucmo, ngayduyetmo) VALUES ('T{id}', 'MP{id}', 'M{id}', '{makcb}', '{mahh}', '{bd}', '{kt}', '{cd}') "
+                + $"INSERT INTO phauthuat (sophieu, maphauthuat, mathanhtoan, makcb, mahh, ngaybatdaumo, ngayketthucmo, ngayduyetmo) VALUES ('T{id}', 'MP{id}', 'M{id}', '{makcb}', '{mahh}', '{Full(bd)}', '{Full(kt)}', '{Full(cd)}') "
                 + $"INSERT INTO phauthuatthuchien (maphauthuat, manv) VALUES ('MP{id}', '{manv}')");
         }
 

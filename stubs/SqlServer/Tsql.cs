@@ -248,6 +248,11 @@ namespace SqlServer
             sql = Outside(sql, s => Regex.Replace(s, @"(\[dbo\]|\bdbo)\s*\.", "", RegexOptions.IgnoreCase));
             sql = Outside(sql, s => Regex.Replace(s, @"\[?int\]?\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)(\s+NOT\s+NULL)?", "INTEGER PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase));
             sql = Outside(sql, s => Regex.Replace(s, @"\(\s*MAX\s*\)", "", RegexOptions.IgnoreCase));
+            if (Regex.IsMatch(sql, @"^\s*CREATE\s", RegexOptions.IgnoreCase))
+            {
+                // SQL Server compares text ignoring trailing spaces
+                sql = Outside(sql, s => Regex.Replace(s, @"\b(n?varchar|n?char)\]?\s*(\(\s*\d+\s*\))?", "$0 COLLATE RTRIM ", RegexOptions.IgnoreCase));
+            }
             sql = Outside(sql, s => Regex.Replace(s, @"\bmaster\.sysdatabases\b", "(" + Databases() + ")", RegexOptions.IgnoreCase));
             Match top = Regex.Match(sql, @"^\s*SELECT\s+TOP\s+(\d+)\s", RegexOptions.IgnoreCase);
             if (top.Success)
