@@ -108,7 +108,6 @@ namespace Xem_gio.Tests
 
         public void Dispose()
         {
-            File.AppendAllText("/tmp/ui_msgs.txt", "----\n" + string.Join("\n", Messages) + "\n");
             Form.Close();
             Application.DoEvents();
             timer.Dispose();
