@@ -298,8 +298,6 @@ namespace Xem_gio
             this.btn_lay_ttt = new System.Windows.Forms.Button();
             this.label65 = new System.Windows.Forms.Label();
             this.txt_loi = new System.Windows.Forms.TextBox();
-            this.richTextBox_qr_the = new System.Windows.Forms.RichTextBox();
-            this.richTextBox_ttthe = new System.Windows.Forms.RichTextBox();
             this.maHoSo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.maCSKCB = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ngayVao = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -312,6 +310,8 @@ namespace Xem_gio
             this.thongBao = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.maLoi = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridView_lich_su_kt = new System.Windows.Forms.DataGridView();
+            this.richTextBox_ttthe = new System.Windows.Forms.RichTextBox();
+            this.richTextBox_qr_the = new System.Windows.Forms.RichTextBox();
             this.tabPage_cau_hinh = new System.Windows.Forms.TabPage();
             this.label66 = new System.Windows.Forms.Label();
             this.txt_server_130 = new System.Windows.Forms.TextBox();
@@ -2011,14 +2011,6 @@ namespace Xem_gio
             this.txt_loi.Location = new System.Drawing.Point(552, 90);
             this.txt_loi.Name = "txt_loi";
             this.txt_loi.Size = new System.Drawing.Size(400, 22);
-            // richTextBox_qr_the
-            this.richTextBox_qr_the.Location = new System.Drawing.Point(6, 122);
-            this.richTextBox_qr_the.Name = "richTextBox_qr_the";
-            this.richTextBox_qr_the.Size = new System.Drawing.Size(800, 518);
-            // richTextBox_ttthe
-            this.richTextBox_ttthe.Location = new System.Drawing.Point(812, 122);
-            this.richTextBox_ttthe.Name = "richTextBox_ttthe";
-            this.richTextBox_ttthe.Size = new System.Drawing.Size(362, 166);
             // maHoSo
             this.maHoSo.HeaderText = "maHoSo";
             this.maHoSo.Name = "maHoSo";
@@ -2047,9 +2039,9 @@ namespace Xem_gio
             this.tenBenh,
             this.kqDieuTri});
             this.dataGridView_lich_su_kcb.ReadOnly = true;
-            this.dataGridView_lich_su_kcb.Location = new System.Drawing.Point(812, 294);
+            this.dataGridView_lich_su_kcb.Location = new System.Drawing.Point(6, 122);
             this.dataGridView_lich_su_kcb.Name = "dataGridView_lich_su_kcb";
-            this.dataGridView_lich_su_kcb.Size = new System.Drawing.Size(362, 166);
+            this.dataGridView_lich_su_kcb.Size = new System.Drawing.Size(800, 518);
             // userKT
             this.userKT.HeaderText = "userKT";
             this.userKT.Name = "userKT";
@@ -2070,9 +2062,17 @@ namespace Xem_gio
             this.thongBao,
             this.maLoi});
             this.dataGridView_lich_su_kt.ReadOnly = true;
-            this.dataGridView_lich_su_kt.Location = new System.Drawing.Point(812, 466);
+            this.dataGridView_lich_su_kt.Location = new System.Drawing.Point(812, 122);
             this.dataGridView_lich_su_kt.Name = "dataGridView_lich_su_kt";
             this.dataGridView_lich_su_kt.Size = new System.Drawing.Size(362, 166);
+            // richTextBox_ttthe
+            this.richTextBox_ttthe.Location = new System.Drawing.Point(812, 294);
+            this.richTextBox_ttthe.Name = "richTextBox_ttthe";
+            this.richTextBox_ttthe.Size = new System.Drawing.Size(362, 166);
+            // richTextBox_qr_the
+            this.richTextBox_qr_the.Location = new System.Drawing.Point(812, 466);
+            this.richTextBox_qr_the.Name = "richTextBox_qr_the";
+            this.richTextBox_qr_the.Size = new System.Drawing.Size(362, 166);
             // tabPage_the
             this.tabPage_the.Controls.Add(this.label51);
             this.tabPage_the.Controls.Add(this.txt_qr_cccd);
@@ -2108,10 +2108,10 @@ namespace Xem_gio
             this.tabPage_the.Controls.Add(this.btn_lay_ttt);
             this.tabPage_the.Controls.Add(this.label65);
             this.tabPage_the.Controls.Add(this.txt_loi);
-            this.tabPage_the.Controls.Add(this.richTextBox_qr_the);
-            this.tabPage_the.Controls.Add(this.richTextBox_ttthe);
             this.tabPage_the.Controls.Add(this.dataGridView_lich_su_kcb);
             this.tabPage_the.Controls.Add(this.dataGridView_lich_su_kt);
+            this.tabPage_the.Controls.Add(this.richTextBox_ttthe);
+            this.tabPage_the.Controls.Add(this.richTextBox_qr_the);
             this.tabPage_the.Location = new System.Drawing.Point(4, 22);
             this.tabPage_the.Name = "tabPage_the";
             this.tabPage_the.Size = new System.Drawing.Size(1192, 694);
@@ -2609,8 +2609,6 @@ namespace Xem_gio
         private System.Windows.Forms.Button btn_lay_ttt;
         private System.Windows.Forms.Label label65;
         private System.Windows.Forms.TextBox txt_loi;
-        private System.Windows.Forms.RichTextBox richTextBox_qr_the;
-        private System.Windows.Forms.RichTextBox richTextBox_ttthe;
         private System.Windows.Forms.DataGridViewTextBoxColumn maHoSo;
         private System.Windows.Forms.DataGridViewTextBoxColumn maCSKCB;
         private System.Windows.Forms.DataGridViewTextBoxColumn ngayVao;
@@ -2623,6 +2621,8 @@ namespace Xem_gio
         private System.Windows.Forms.DataGridViewTextBoxColumn thongBao;
         private System.Windows.Forms.DataGridViewTextBoxColumn maLoi;
         private System.Windows.Forms.DataGridView dataGridView_lich_su_kt;
+        private System.Windows.Forms.RichTextBox richTextBox_ttthe;
+        private System.Windows.Forms.RichTextBox richTextBox_qr_the;
         private System.Windows.Forms.TabPage tabPage_cau_hinh;
         private System.Windows.Forms.Label label66;
         private System.Windows.Forms.TextBox txt_server_130;
