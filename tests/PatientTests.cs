@@ -48,10 +48,11 @@ namespace Xem_gio.Tests
         }
 
         [Fact]
-        public void Order_check_flags_an_order_signed_during_the_doctors_surgery()
+        public void Order_check_flags_an_order_signed_during_the_doctors_surgery_and_the_6_0_patient_load_lists_both_kinds()
         {
             using (Db db = new Db())
             {
+                db.Service("H1", "Siêu âm", "SA", "", "1", "");
                 db.Service("P1", "Mổ ruột thừa", "MO", "", "1", "30");
                 db.Patient("BN1", "Nguyễn Văn A");
                 db.Patient("BN2", "Trần Thị B");
@@ -59,6 +60,7 @@ namespace Xem_gio.Tests
                     + "INSERT INTO thanhtoan (sophieu, makcb, ngay, manv) VALUES ('DO1', 'BN2', '2026-12-02 13:30:00', 'BS2') "
                     + "INSERT INTO thanhtoan (sophieu, makcb, ngay, manv) VALUES ('DO2', 'BN2', '2026-12-02 15:00:00', 'BS2')");
                 db.Pt60("K3", "BN1", "P1", "2026-12-02 08:00", "2026-12-02 13:00", "2026-12-02 14:00", "BS2");
+                db.Cls60("K4", "BN1", "H1", "2026-12-02 08:00", "2026-12-02 09:00", "2026-12-02 09:10", "BS1");
                 using (Ui ui = new Ui(db.Folder()))
                 {
                     ui["cbo_phien_ban_his"].Text = "6.0";
@@ -73,6 +75,11 @@ namespace Xem_gio.Tests
                     DataGridView orders = ui.Get<DataGridView>("dataGridView_chi_dinh_bn");
                     Assert.StartsWith("BN1-Mổ ruột thừa[", orders.Rows[0].Cells["ketqua_tt"].Value.ToString());
                     Assert.Null(orders.Rows[1].Cells["ketqua_tt"].Value);
+
+                    ui.Get<CheckBox>("chk_kiem_tra_gio_chi_dinh").Checked = false;
+                    ui["txt_makcb"].Text = "BN1";
+                    ui.Click("button_xem_bn");
+                    Assert.Equal(new[] { "K4", "MK3P1" }, ui.Column("dataGridView_cls_bn", "idtt"));
                 }
             }
         }

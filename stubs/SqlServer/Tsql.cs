@@ -97,7 +97,7 @@ namespace SqlServer
                                     cmd.Parameters.AddWithValue(p.Key, v ?? DBNull.Value);
                                 }
                             }
-                            long count = Execute(cmd, statement, answer);
+                            long count = Execute(cmd, answer);
                             if (answer != null)
                             {
                                 answer.Done(inProc ? (byte)0xFF : (byte)0xFD, 0x11, count);
@@ -117,9 +117,9 @@ namespace SqlServer
             }
         }
 
-        long Execute(SqliteCommand cmd, string statement, Tds answer)
+        long Execute(SqliteCommand cmd, Tds answer)
         {
-            if (!statement.TrimStart().StartsWith("SELECT", StringComparison.OrdinalIgnoreCase))
+            if (!cmd.CommandText.TrimStart().StartsWith("SELECT", StringComparison.OrdinalIgnoreCase))
             {
                 return cmd.ExecuteNonQuery();
             }
