@@ -243,8 +243,8 @@ namespace SqlServer
         /// <summary>T-SQL to SQLite, for the forms the form's SQL uses.</summary>
         string Translate(string sql)
         {
-            sql = Regex.Replace(sql, "--[^\n]*", "");
-            sql = Regex.Replace(sql, @"'(?:[^']|'')*'|\bN(?=')", m => m.Value == "N" ? "" : m.Value);
+            // strings stay; comments and the N of N'...' go
+            sql = Regex.Replace(sql, @"'(?:[^']|'')*'|--[^\n]*|\bN(?=')", m => m.Value.StartsWith("'") ? m.Value : "");
             sql = Outside(sql, s => Regex.Replace(s, @"(\[dbo\]|\bdbo)\s*\.", "", RegexOptions.IgnoreCase));
             sql = Outside(sql, s => Regex.Replace(s, @"\[?int\]?\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)(\s+NOT\s+NULL)?", "INTEGER PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase));
             sql = Outside(sql, s => Regex.Replace(s, @"\(\s*MAX\s*\)", "", RegexOptions.IgnoreCase));
