@@ -209,10 +209,9 @@ namespace Xem_gio
 
         private void button2_Click(object sender, EventArgs e)
         {
-            // RowCount includes the blank new row, so j is the number of data rows; a single data
-            // row is not copied because of "> 1".
+            // RowCount includes the blank new row, so j is the number of data rows.
             int j = dataGridView_LOG.RowCount - 1;
-            if (j > 1)
+            if (j > 0)
             {
                 string danh_sach_ma_lk ="";
                 // Walking backwards while prepending keeps the grid order, e.g. rows A,B give

@@ -217,6 +217,8 @@ namespace Xem_gio
             {
                 Connection_4750.Close();
                 MessageBox.Show("Lỗi: " + ex.Message, "*LỖI KIỂM TRA*", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                mo_btn();
+                return;
             }
             if (loai == "BN")
             {
@@ -263,7 +265,7 @@ namespace Xem_gio
                 Connection_4750.Open();
                 object phien_ban = cmd.ExecuteScalar();
                 Connection_4750.Close();
-                if (phien_ban != null && phien_ban.ToString() != Application.ProductVersion)
+                if (phien_ban != null && new Version(phien_ban.ToString()) > new Version(Application.ProductVersion))
                 {
                     if (MessageBox.Show("Đã có phiên bản mới " + phien_ban + ". Bạn có muốn cập nhật không?", "CẬP NHẬT PHẦN MỀM", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {

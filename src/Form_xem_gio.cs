@@ -22,6 +22,7 @@ namespace Xem_gio
                 }
             }
             var n = JsonConvert.DeserializeObject<KQLichSuKCB>(result);
+            dataGridView_lich_su_kt.Rows.Clear();
             try
             {
                 for (var i = 0; i <= i3; i++)

@@ -15,14 +15,15 @@ namespace Xem_gio.Tests
   ""cards"": [ { ""maThe"": ""079090001234"", ""hoTen"": ""NGUYỄN VĂN AN"", ""ngaySinh"": ""15/03/1990"", ""gioiTinh"": ""Nam"",
     ""diaChi"": ""Phường 1, Quận 3"", ""maDKBD"": ""79001"", ""gtTheTu"": ""01/01/2026"", ""gtTheDen"": ""31/12/2099"",
     ""maSoBHXH"": ""7912345678"", ""ngayDu5Nam"": ""01/01/2030"",
-    ""dsLichSuKCB2018"": [ { ""maHoSo"": ""HS1"", ""maCSKCB"": ""79001"", ""ngayVao"": ""202611010800"", ""ngayRa"": ""202611051000"", ""tenBenh"": ""Viêm phổi"", ""kqDieuTri"": ""1"" } ] } ] }";
+    ""dsLichSuKCB2018"": [ { ""maHoSo"": ""HS1"", ""maCSKCB"": ""79001"", ""ngayVao"": ""202611010800"", ""ngayRa"": ""202611051000"", ""tenBenh"": ""Viêm phổi"", ""kqDieuTri"": ""1"" } ] },
+    { ""maThe"": ""079085005678"", ""hoTen"": ""TRẦN THỊ BÌNH"", ""ngaySinh"": ""01/01/1985"" } ] }";
     }
 
     public class CardTests : IClassFixture<CardGateway>
     {
-        static Ui Card(string so_the, string password)
+        static Ui Card(string so_the, string password, Ui ui = null)
         {
-            Ui ui = new Ui();
+            ui = ui ?? new Ui();
             ui["txt_qr_cccd"].Text = so_the + "|025123456|Nguyễn Văn An|15031990|Nam|Phường 1, Quận 3|01012021";
             ui.Enter("txt_qr_cccd");
             ui["txt_username_gdbh"].Text = "bv01";
@@ -50,6 +51,9 @@ namespace Xem_gio.Tests
 
                 ui.Click("btn_tao_ma");
                 Assert.Equal("079090001234|4E475559E1BB844E2056C4824E20414E|1990|1|5068C6B0E1BB9D6E6720312C205175E1BAAD6E2033|79001|01/01/2026|31/12/2099|7912345678|01/01/2030||-||$", ui["richTextBox_qr_the"].Text);
+
+                Card("079085005678", "mk01", ui);
+                Assert.Equal(new object[] { "060" }, ui.Get<DataGridView>("dataGridView_lich_su_kt").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[3].Value));
             }
         }
 

@@ -76,6 +76,8 @@ namespace Xem_gio.Tests
                 db.Cls30("R10", "H", "H1", "2026-12-11 07:00", "2026-12-11 16:00", "2026-12-11 16:10", "BS9");
                 using (Ui ui = new Ui(db.Folder()))
                 {
+                    ui.Click("btn_kiem_tra_ngay");
+                    Assert.True(ui.Said("*LỖI KIỂM TRA*") && !ui.Said("XIN CHÚC MỪNG BẠN") && ui["bnt_nap_ngay"].Enabled);
                     Days(ui, 10, 10);
                     ui.Click("bnt_nap_ngay");
                     ui.Click("btn_kiem_tra_ngay");

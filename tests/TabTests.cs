@@ -107,6 +107,8 @@ namespace Xem_gio.Tests
                     ui.Admin();
                     ui.Click("btn_bo_loi");
                     Assert.Equal(new[] { "LK3" }, ui.Column("dataGridView_LOG", "MA_LK"));
+                    ui.Click("button2");
+                    Assert.Equal("LK3;", Clipboard.GetText());
                 }
             }
         }

@@ -23,13 +23,16 @@ namespace Xem_gio.Tests
         {
             using (Db db = new Db())
             {
-                db.Sql("DB4750", "INSERT INTO PHIEN_BAN (phien_ban, ngay) VALUES ('1.0.0.0', '2026-01-01 00:00:00') INSERT INTO PHIEN_BAN (phien_ban, ngay) VALUES ('1.0.0.1', '2026-12-01 00:00:00')");
+                db.Sql("DB4750", "INSERT INTO PHIEN_BAN (phien_ban, ngay) VALUES ('0.9.5.0', '2026-01-01 00:00:00')");
                 string folder = db.Folder();
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update.exe"), Path.Combine(folder, "Update.exe"));
                 using (Ui ui = new Ui(folder))
                 {
                     DayTests.Days(ui, 1, 1);
                     ui.Click("bnt_nap_ngay");
+                    ui.Click("btn_kiem_tra_ngay");
+                    Assert.False(ui.Said("Đã có phiên bản mới"));
+                    db.Sql("DB4750", "INSERT INTO PHIEN_BAN (phien_ban, ngay) VALUES ('1.0.0.1', '2026-12-01 00:00:00')");
                     ui.Click("btn_kiem_tra_ngay");
                     Assert.True(ui.Said("Đã có phiên bản mới 1.0.0.1"));
                     Assert.Contains("Update.exe (stand-in)", Log(folder, 1));
