@@ -12,7 +12,10 @@ namespace Xem_gio.Tests
     public class Egw : IDisposable
     {
         readonly Process process;
-        public static readonly int Port = Ui.FreePort();
+        static int port;
+
+        /// <summary>Taken on first use, not by a static initializer: Ui's static constructor asks for it.</summary>
+        public static int Port => port != 0 ? port : (port = Ui.FreePort());
 
         public Egw(string json)
         {
