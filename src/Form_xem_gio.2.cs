@@ -72,6 +72,7 @@ namespace Xem_gio
             }
             catch (Exception ex)
             {
+                Connection_his.Close();
                 MessageBox.Show("E0541: " + ex.Message + "\r\n" + truy_van, "Lỗi kiểm tra thuốc");
                 richTextBox_sql.Text = richTextBox_sql.Text + "\r\n" + truy_van;
             }
@@ -93,6 +94,7 @@ namespace Xem_gio
                 }
                 catch (Exception ex)
                 {
+                    this.Connection_his.Close();
                     MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E0073*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
@@ -139,6 +141,7 @@ namespace Xem_gio
             }
             catch (Exception ex)
             {
+                Connection_his.Close();
                 MessageBox.Show("E0541: " + ex.Message + "\r\n" + truy_van, "Lỗi kiểm tra thuốc");
             }
         }
@@ -150,13 +153,13 @@ namespace Xem_gio
         /// </summary>
         public void dua_ra_dataGridView(string loai)
         {
-            string command = "";
+            // The table name is the label text. It must match the names created by
+            // tao_tabel_temp and tao_tabel_temp_bn. It is set before Open so that a failed Open
+            // still has a query to copy.
+            string command = "SELECT * FROM " + lbl_ProcessorId.Text + "  ORDER BY ngaygiobd";
             try
             {
                 Connection_4750.Open();
-                // The table name is the label text. It must match the names created by
-                // tao_tabel_temp and tao_tabel_temp_bn.
-                command = "SELECT * FROM " + lbl_ProcessorId.Text + "  ORDER BY ngaygiobd";
                 System.Data.SqlClient.SqlDataAdapter dataAdapter = new System.Data.SqlClient.SqlDataAdapter();
                 if (loai == "BN")
                 {
@@ -189,6 +192,7 @@ namespace Xem_gio
             }
             catch (Exception rerr)
             {
+                Connection_4750.Close();
                 MessageBox.Show("Không thực hiện được câu lệnh truy vấn. Lỗi: " + rerr.Message, "LỖI THỰC THI CLS EL_11", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Clipboard.SetText(command);
             }
@@ -238,6 +242,7 @@ namespace Xem_gio
             }
             catch (Exception rerr)
             {
+                Connection_4750.Close();
                 MessageBox.Show("Không thực hiện được câu lệnh truy vấn. Lỗi: " + rerr.Message, "LỖI KHI LỌC LỖI EL_12", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
@@ -270,12 +275,13 @@ namespace Xem_gio
             catch (Exception ee)
             {
                 string eerrr = ee.Message;
+                MessageBox.Show("Lỗi: " + ee.Message, "*LỖI THỰC THI E55131517*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             Connection_4750.Close();
         }
         /// <summary>
         /// Recreates the main temp table, following the same drop-then-create order as
-        /// tao_tabel_temp_bn. Unlike that method, a failed CREATE is shown to the user.
+        /// tao_tabel_temp_bn. As there, a failed CREATE is shown to the user.
         /// </summary>
         public void tao_tabel_temp()
         {
@@ -341,7 +347,7 @@ namespace Xem_gio
                 Connection_4750.Open();
                 try
                 {
-                    System.Data.SqlClient.SqlDataAdapter dataAdapteree = new System.Data.SqlClient.SqlDataAdapter("SELECT * FROM " + lbl_ProcessorId.Text + " WHERE manv = @manv OR manvktv = @manv and batloitrung<>''", Connection_4750);
+                    System.Data.SqlClient.SqlDataAdapter dataAdapteree = new System.Data.SqlClient.SqlDataAdapter("SELECT * FROM " + lbl_ProcessorId.Text + " WHERE (manv = @manv OR manvktv = @manv) and batloitrung<>''", Connection_4750);
                     dataAdapteree.SelectCommand.Parameters.AddWithValue("@manv", txt_manv.Text);
                     System.Data.DataTable allinall = new System.Data.DataTable();
                     dataAdapteree.Fill(allinall);
@@ -442,14 +448,13 @@ namespace Xem_gio
                 Application.DoEvents();
             }
 
-            // With row_count_cb equal to 0, meaning a single data row, neither summary message is
-            // shown.
-            if (dem_loi == 0 && row_count_cb != 0)
+            // With row_count_cb below 0, meaning no data row, neither summary message is shown.
+            if (dem_loi == 0 && row_count_cb >= 0)
             {
                 MessageBox.Show(" $_$_$_$__XIN CHÚC MỪNG BẠN__$_$_$_$ \r\n \r\n QUÁ TRÌNH KIỂM TRA KHÔNG PHÁT HIỆN LỖI", "THÔNG BÁO", MessageBoxButtons.OK);
                 check_ver();
             }
-            else if (dem_loi != 0 && row_count_cb != 0)
+            else if (dem_loi != 0 && row_count_cb >= 0)
             {
                 MessageBox.Show("Chương trình phát hiện " + dem_loi + " lỗi.", "CÓ LỖI KHI KIỂM TRA");
             }

@@ -166,6 +166,7 @@ namespace Xem_gio
                     }
                     catch (Exception ex)
                     {
+                        Connection_his.Close();
                         MessageBox.Show(cls_all + "\r\n" + ex.Message, "*LỖI E032*", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     }
@@ -261,6 +262,7 @@ namespace Xem_gio
                                     }
                                     catch (Exception ex)
                                     {
+                                        conn_tt39.Close();
                                         MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E0075*", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
 

@@ -222,9 +222,10 @@ namespace Xem_gio
                     }
 
                     // Staff on surgery rows are reassigned only when the doctor code was changed,
-                    // so an unchanged code adds no extra statement.
+                    // so an unchanged code adds no extra statement, and only with a query built
+                    // above, so a failed approval check (E001) saves nothing.
                     string query_pttt = "\r\n UPDATE phauthuatthuchien SET manv=@ma_bs_moi WHERE manv = @manv AND maphauthuat in (SELECT maphauthuat FROM phauthuat WHERE sophieu = @sophieu)";
-                    if (manv != ma_bs_moi)
+                    if (manv != ma_bs_moi && Query != "")
                     {
                         Query += query_pttt;
                     }
@@ -527,6 +528,7 @@ namespace Xem_gio
             }
             catch (Exception error_luuthaydoi)
             {
+                Connection_his.Close();
                 MessageBox.Show("E0482: " + error_luuthaydoi.Message, "Lỗi lưu giờ");
             }
         }

@@ -108,8 +108,9 @@ namespace Xem_gio
                 }
 
             }
-            catch
+            catch (Exception Exme)
             {
+                MessageBox.Show("Lỗi nạp danh sách máy cls: " + Exme.Message, "THÔNG BÁO");
             }
             Connection_his.Close();
         }
@@ -330,11 +331,18 @@ namespace Xem_gio
             SqlCommand cmd = new SqlCommand(query, Connection_his);
             cmd.Parameters.AddWithValue("@makcb", lbl_makcb_all.Text);
             Connection_his.Open();
-            SqlDataReader rd = cmd.ExecuteReader();
-            if (rd.Read())
+            try
             {
-                DT_gio_rv_all.Text = rd["gio"].ToString();
-                chk_da_rv_all.Checked = true;
+                SqlDataReader rd = cmd.ExecuteReader();
+                if (rd.Read())
+                {
+                    DT_gio_rv_all.Text = rd["gio"].ToString();
+                    chk_da_rv_all.Checked = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Lỗi: " + ex.Message + "\r\n" + query, "*Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             Connection_his.Close();
         }
@@ -366,11 +374,18 @@ namespace Xem_gio
             SqlCommand cmd = new SqlCommand(query, Connection_his);
             cmd.Parameters.AddWithValue("@makcb", lbl_makcb_cb.Text);
             Connection_his.Open();
-            SqlDataReader rd = cmd.ExecuteReader();
-            if (rd.Read())
+            try
             {
-                DT_gio_rv_cb.Text = rd["gio"].ToString();
-                chk_da_rv_cb.Checked = true;
+                SqlDataReader rd = cmd.ExecuteReader();
+                if (rd.Read())
+                {
+                    DT_gio_rv_cb.Text = rd["gio"].ToString();
+                    chk_da_rv_cb.Checked = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Lỗi: " + ex.Message + "\r\n" + query, "*Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             Connection_his.Close();
         }
@@ -655,12 +670,11 @@ namespace Xem_gio
             if (e.KeyCode == Keys.Enter)
             {
 
-                string[] info = txt_qr_cccd.Text.Split(new char[] { '|' });
-                txt_so_the_tao.Text = info[0];
-                txt_ho_ten_tao.Text = info[2];
-                
                 try
                 {
+                    string[] info = txt_qr_cccd.Text.Split(new char[] { '|' });
+                    txt_so_the_tao.Text = info[0];
+                    txt_ho_ten_tao.Text = info[2];
                     int len = info[3].Length;
                     if (len == 8)
                     {
@@ -707,6 +721,8 @@ namespace Xem_gio
         {
 
             laytt = 1;
+            // Câu trả lời cũ không được đọc lại khi lần tra này thất bại
+            richTextBox_ttthe.Text = "";
             //TẠO BẢO VỆ THEO MD5HASH
             MD5CryptoServiceProvider md5Hasher = new MD5CryptoServiceProvider();
             byte[] data_hash = md5Hasher.ComputeHash(Encoding.ASCII.GetBytes(txt_password_gdbh.Text));
@@ -800,7 +816,7 @@ namespace Xem_gio
                 txt_handen_tao.Text = kQLichSuKCB.gtTheDen;
                 txt_ma_kcbbd_tao.Text = kQLichSuKCB.maDKBD;
                 txt_ma_ql_tao.Text = kQLichSuKCB.maSoBHXH;
-                txt_ma_muc_huong_tao.Text = txt_so_the_tao.Text.Substring(2, 2).Substring(0, 0);
+                txt_ma_muc_huong_tao.Text = txt_so_the_tao.Text.Substring(2, 2).Substring(0, 1);
                 txt_ngay_5_nam.Text = kQLichSuKCB.ngayDu5Nam;
 
                 btn_tao_ma.Enabled = true;
@@ -818,6 +834,7 @@ namespace Xem_gio
             }
             catch
             {
+                txt_dia_chi_tao.Text = "";
             }
 
         }

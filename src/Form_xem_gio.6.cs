@@ -18,12 +18,14 @@ namespace Xem_gio
             // The picker text must be in dd/MM/yyyy or ParseExact throws before any query runs;
             // the result is midnight of that day.
             string ngay_thuc_hien = System.DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss");
+            string ngay_sau = System.DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
             string sql = "SELECT TOP 1000 * FROM dalam WHERE ngay=@ngay and (manv = @manv OR manvktv = @manv)";
             // HIS version 6.0 keeps the same data in ketquacls under different column names, so
-            // the query is swapped whole.
+            // the query is swapped whole. Its ngaylam holds the whole end time, so the day runs
+            // from @ngay up to the next midnight @ngay_sau.
             if (cbo_phien_ban_his.Text == "6.0")
             {
-                sql = "SELECT TOP 1000 * FROM ketquacls WHERE ngaylam = @ngay and (manvlam = @manv OR maktvlam = @manv)";
+                sql = "SELECT TOP 1000 * FROM ketquacls WHERE ngaylam >= @ngay AND ngaylam < @ngay_sau and (manvlam = @manv OR maktvlam = @manv)";
             }
             // An empty employee code is refused here because the query would otherwise run for a
             // blank code.
@@ -35,6 +37,7 @@ namespace Xem_gio
                     SqlDataAdapter adt;
                     adt = new SqlDataAdapter(sql,connectionString_his);
                     adt.SelectCommand.Parameters.AddWithValue("@ngay", ngay_thuc_hien);
+                    adt.SelectCommand.Parameters.AddWithValue("@ngay_sau", ngay_sau);
                     adt.SelectCommand.Parameters.AddWithValue("@manv", txt_manv_tim_doi.Text);
                     System.Data.DataTable DT1 = new System.Data.DataTable();
                     adt.Fill(DT1);
@@ -54,6 +57,7 @@ namespace Xem_gio
             if (txt_ma_nv_moi.Text != "")
             {
                 string ngay_thuc_hien = System.DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss");
+                string ngay_sau = System.DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
                 int i = dataGridView_ds_lam.RowCount;
                 SqlConnection conn_his_leuth = new SqlConnection(connectionString_his);
                 // Stops at RowCount-2 to skip the grid's blank new row; with an empty grid no
@@ -67,8 +71,8 @@ namespace Xem_gio
                     string sql2 = "\r\n UPDATE dalam SET manvktv  = @manv_moi WHERE manvktv=@manv_cu and ngay = @ngay AND idtt= @idtt";
                     if (cbo_phien_ban_his.Text == "6.0")
                     {
-                        sql = " UPDATE ketquacls SET manvlam  = @manv_moi WHERE manvlam=@manv_cu and ngaylam = @ngay AND idtt= @idtt";
-                        sql2 = "\r\n UPDATE dalam SET manvktvlam  = @manv_moi WHERE manvktvlam=@manv_cu and ngaylam = @ngay AND idtt= @idtt";
+                        sql = " UPDATE ketquacls SET manvlam  = @manv_moi WHERE manvlam=@manv_cu and ngaylam >= @ngay AND ngaylam < @ngay_sau AND idtt= @idtt";
+                        sql2 = "\r\n UPDATE ketquacls SET maktvlam  = @manv_moi WHERE maktvlam=@manv_cu and ngaylam >= @ngay AND ngaylam < @ngay_sau AND idtt= @idtt";
                     }
                     // Both UPDATEs go in one batch sharing the same parameters, so the main
                     // performer column and the technician column are reassigned together for that
@@ -82,6 +86,7 @@ namespace Xem_gio
                         cmd_update_lich_su_phien_ban.Parameters.AddWithValue("@manv_moi", txt_ma_nv_moi.Text);
                         cmd_update_lich_su_phien_ban.Parameters.AddWithValue("@manv_cu", txt_manv_tim_doi.Text);
                         cmd_update_lich_su_phien_ban.Parameters.AddWithValue("@ngay", ngay_thuc_hien);
+                        cmd_update_lich_su_phien_ban.Parameters.AddWithValue("@ngay_sau", ngay_sau);
                         cmd_update_lich_su_phien_ban.Parameters.AddWithValue("@idtt", idtt);
                         cmd_update_lich_su_phien_ban.ExecuteNonQuery();
                     }
@@ -260,15 +265,22 @@ namespace Xem_gio
 
             SqlConnection sqlCon = new SqlConnection(connectionString_4750);
             sqlCon.Open();
-            SqlCommand cmd = new SqlCommand("SELECT * from DM_KHOA_AX WHERE ten in (SELECT khoa FROM DS_HS_LOI)", sqlCon);
-            SqlDataAdapter adt = new SqlDataAdapter(cmd);
-            System.Data.DataTable tablebn_cu = new System.Data.DataTable();
-            adt.Fill(tablebn_cu);
-            cbo_khoa_rv.Text = "";
-            cbo_khoa_rv.Items.Clear();
-            foreach (DataRow Row in tablebn_cu.Rows)
+            try
             {
-                cbo_khoa_rv.Items.Add(Row["ten"] + " (" + Row["ma"] + ")");
+                SqlCommand cmd = new SqlCommand("SELECT * from DM_KHOA_AX WHERE ten in (SELECT khoa FROM DS_HS_LOI)", sqlCon);
+                SqlDataAdapter adt = new SqlDataAdapter(cmd);
+                System.Data.DataTable tablebn_cu = new System.Data.DataTable();
+                adt.Fill(tablebn_cu);
+                cbo_khoa_rv.Text = "";
+                cbo_khoa_rv.Items.Clear();
+                foreach (DataRow Row in tablebn_cu.Rows)
+                {
+                    cbo_khoa_rv.Items.Add(Row["ten"] + " (" + Row["ma"] + ")");
+                }
+            }
+            catch (Exception f)
+            {
+                MessageBox.Show("Không nạp được danh sách khoa. Lỗi: " + f.Message, "THÔNG BÁO");
             }
             sqlCon.Close();
         }
@@ -312,7 +324,14 @@ namespace Xem_gio
             cmd_bo_loi = new SqlCommand(sql, Connection_4750);
             cmd_bo_loi.Parameters.AddWithValue("@ma_lk", txt_makcb_bo_loi.Text);
             cmd_bo_loi.Parameters.AddWithValue("@loai_hs", lbl_loai_hs.Text);
-            cmd_bo_loi.ExecuteNonQuery();
+            try
+            {
+                cmd_bo_loi.ExecuteNonQuery();
+            }
+            catch (Exception f)
+            {
+                MessageBox.Show("Lỗi: " + f.Message, "Lỗi bỏ lỗi", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             Connection_4750.Close();
             // Reloads the list with the current filters so the dismissed record drops out when
             // unresolved-only is selected.
@@ -332,8 +351,8 @@ namespace Xem_gio
              {
 
                  string ngay_thanh_toan = System.DateTime.ParseExact(dateTimePicker_ngay_log_4750.Text, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
-                 // Strict bounds leave out records at exactly 00:00 and from 23:59 on.
-                 sql = sql + " AND NGAY_RV > '" + ngay_thanh_toan + " 00:00' AND NGAY_RV < '" + ngay_thanh_toan + " 23:59'";
+                 // Inclusive bounds keep the whole day, from 00:00 to 23:59:59.
+                 sql = sql + " AND NGAY_RV >= '" + ngay_thanh_toan + " 00:00' AND NGAY_RV <= '" + ngay_thanh_toan + " 23:59:59'";
              }
              if (cbo_khoa_rv.Text != "")
              {
@@ -551,9 +570,9 @@ namespace Xem_gio
             {
                 ten_tham_so[p] = "@magiuong" + p;
             }
-            // With no occupied beds the list is empty and "NOT in ()" is not valid SQL; the caller
-            // catches the resulting exception under E512.
-            sql_21 = "SELECT * FROM dmgiuong WHERE magiuong NOT in (" + string.Join(",", ten_tham_so) + ") and makk = @makk ORDER BY sogiuong";
+            // With no occupied beds the NOT in list is left out, as "NOT in ()" is not valid SQL,
+            // and every bed of the department is free.
+            sql_21 = "SELECT * FROM dmgiuong WHERE " + (ds_magiuong.Count > 0 ? "magiuong NOT in (" + string.Join(",", ten_tham_so) + ") and " : "") + "makk = @makk ORDER BY sogiuong";
             SqlConnection conn = new SqlConnection(connectionString_his);
             SqlCommand cmdf_21 = new SqlCommand(sql_21, conn);
             for (int p = 0; p < ds_magiuong.Count; p++)
@@ -564,7 +583,14 @@ namespace Xem_gio
             conn.Open();
             SqlDataAdapter adtf_1 = new SqlDataAdapter(cmdf_21);
             System.Data.DataTable tablef_21 = new System.Data.DataTable();
-            adtf_1.Fill(tablef_21);
+            try
+            {
+                adtf_1.Fill(tablef_21);
+            }
+            finally
+            {
+                conn.Close();
+            }
             foreach (DataRow Row in tablef_21.Rows)
             {
                 try
@@ -577,7 +603,6 @@ namespace Xem_gio
                     MessageBox.Show(f.Message, "Lỗi");
                 }
             }
-            conn.Close();
         }
         /// <summary>
         /// Returns the concatenated card number from the first matching dangkythebhyt row, or "Viện

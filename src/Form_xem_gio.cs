@@ -11,21 +11,12 @@ namespace Xem_gio
     {
         public void KQ_lich_su_kiem_tra(string result)
         {
-            var resultString = result.Replace("userKT", "*");
-            var i2 = resultString.Length;
-            var i3 = 0;
-            for (int i = 1; i <= i2 - 1; i++)
-            {
-                if (resultString[i].ToString() == "*")
-                {
-                    i3 = i3 + 1;
-                }
-            }
             var n = JsonConvert.DeserializeObject<KQLichSuKCB>(result);
             dataGridView_lich_su_kt.Rows.Clear();
-            try
+            // Một dòng lịch sử lỗi (ngày sai) được báo và bỏ qua, các dòng sau vẫn hiện
+            for (var i = 0; n.dsLichSuKT2018 != null && i < n.dsLichSuKT2018.Count; i++)
             {
-                for (var i = 0; i <= i3; i++)
+                try
                 {
                     var userKT = n.dsLichSuKT2018[i].userKT;
                     var thoiGianKT = DateTime.ParseExact(n.dsLichSuKT2018[i].thoiGianKT, format_date, null)
@@ -34,13 +25,12 @@ namespace Xem_gio
                     var maLoi = n.dsLichSuKT2018[i].maLoi;
 
                     string[] row = { userKT, thoiGianKT, thongBao, maLoi };
-                    dataGridView_lich_su_kt.Rows.Add(row);
-                    dataGridView_lich_su_kt.Rows[i].Height = 40;
+                    dataGridView_lich_su_kt.Rows[dataGridView_lich_su_kt.Rows.Add(row)].Height = 40;
                 }
-            }
-            catch (Exception)
-            {
-                // Ignored
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Lỗi: " + ex.Message, "*LỖI LỊCH SỬ KIỂM TRA*", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
@@ -119,7 +109,7 @@ namespace Xem_gio
 
                 if (chk_rvnt.Checked)
                 {
-                    SQL_CODE_CLS = "SELECT  dl.idtt, tt.makcb,dl.manv,manvktv, tt.ngay+ ' ' + CONVERT(TIME, tt.gio )AS ngaychidinh, ngaygiobd, dl.ngay + ' ' + CONVERT(TIME, dl.gio )AS ngaygiokt, '' ketqua, ct.sophieu," + txt_ngay_ad_gia.Text + "  tenhh,dm." + txt_ten_cot_madv.Text + " madv, tt.makcb,'' manhom,ct.mahh, dkrv.gio ngayrv, dmm.mamay, '' madoituong,tt.manv bs_chi_dinh FROM dalam dl JOIN thanhtoanct ct on ct.idtt=dl.idtt join thanhtoan tt on tt.sophieu=ct.sophieu JOIN dmchitietdichvu dm on dm.mahh = ct.mahh LEFT JOIN raviennt dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk on dk.makcb = tt.makcb FULL JOIN dmmayxetnghiem dmm on dmm.InstrumentID = dl.InstrumentID WHERE dk.madt='1' AND tt.makcb LIKE N'%' + @makcb" + type_char + " ORDER By dkrv.gio";
+                    SQL_CODE_CLS = "SELECT  dl.idtt, tt.makcb,dl.manv,manvktv, tt.ngay+ ' ' + CONVERT(TIME, tt.gio )AS ngaychidinh, ngaygiobd, dl.ngay + ' ' + CONVERT(TIME, dl.gio )AS ngaygiokt, '' ketqua, ct.sophieu," + txt_ngay_ad_gia.Text + "  tenhh,dm." + txt_ten_cot_madv.Text + " madv, tt.makcb,'' manhom,ct.mahh, dkrv.gio ngayrv, dmm.mamay, '' madoituong,mahh1,tt.manv bs_chi_dinh FROM dalam dl JOIN thanhtoanct ct on ct.idtt=dl.idtt join thanhtoan tt on tt.sophieu=ct.sophieu JOIN dmchitietdichvu dm on dm.mahh = ct.mahh LEFT JOIN raviennt dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk on dk.makcb = tt.makcb FULL JOIN dmmayxetnghiem dmm on dmm.InstrumentID = dl.InstrumentID WHERE dk.madt='1' AND tt.makcb LIKE N'%' + @makcb" + type_char + " ORDER By dkrv.gio";
                 }
 
                 var SQL_CODE_PTTT = "SELECT idtt, nth.manv,'' manvktv,tt.ngay+ ' ' + CONVERT(TIME, tt.gio )AS ngaychidinh, ngaygiobdmo ngaygiobd, ngaygioktmo ngaygiokt,'' ketqua,pt.sophieu ," + txt_ngay_ad_gia.Text + " tenhh, tt.makcb,dm." + txt_ten_cot_madv.Text + " madv, '' manhom, ttct.mahh,'' madoituong,mahh1,tt.manv bs_chi_dinh FROM phauthuat pt JOIN nguoithuchien nth on nth.sophieu = pt.sophieu JOIN thanhtoan tt on tt.sophieu = pt.sophieutt join dmchitietdichvu dm on dm.mahh = pt.mahh JOIN thanhtoanct ttct on tt.sophieu = ttct.sophieu JOIN dangky dk on dk.makcb = tt.makcb WHERE dk.madt = '1' AND tt.makcb LIKE N'%' + @makcb " + type_char_pt + " ORDER By ngaygiobdmo";
@@ -198,9 +188,9 @@ namespace Xem_gio
                                 var MN_5937 = "";
                                 var bat_loi_trung = "";
                                 var so_phut_lam = "";
+                                var Connection_tt39 = new SqlConnection(connectionString_4750);
                                 try
                                 {
-                                    var Connection_tt39 = new SqlConnection(connectionString_4750);
                                     var command09_03 = new SqlCommand("SELECT * FROM DM_TT39 WHERE ma_dv=@ma_dv", Connection_tt39);
                                     command09_03.Parameters.AddWithValue("@ma_dv", madv);
                                     Connection_tt39.Open();
@@ -216,6 +206,7 @@ namespace Xem_gio
                                 }
                                 catch (Exception ex)
                                 {
+                                    Connection_tt39.Close();
                                     MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E0071*", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
 
@@ -238,6 +229,7 @@ namespace Xem_gio
                 }
                 catch (Exception ex)
                 {
+                    Connection_his.Close();
                     MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E57198*", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     if (MessageBox.Show(SQL_CODE_CLS, "Thông tin thẻ BHYT (OK để copy)", MessageBoxButtons.OKCancel) == DialogResult.OK)
@@ -291,9 +283,9 @@ namespace Xem_gio
                                 var MN_5937 = "";
                                 var bat_loi_trung = "";
                                 var so_phut_lam = "";
+                                var Connection_tt39 = new SqlConnection(connectionString_4750);
                                 try
                                 {
-                                    var Connection_tt39 = new SqlConnection(connectionString_4750);
                                     var command09_03 = new SqlCommand("SELECT * FROM DM_TT39 WHERE ma_dv=@ma_dv", Connection_tt39);
                                     command09_03.Parameters.AddWithValue("@ma_dv", madv);
                                     Connection_tt39.Open();
@@ -309,6 +301,7 @@ namespace Xem_gio
                                 }
                                 catch (Exception ex)
                                 {
+                                    Connection_tt39.Close();
                                     MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E0072*", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
 
@@ -342,6 +335,7 @@ namespace Xem_gio
                 }
                 catch (Exception ex)
                 {
+                    Connection_his.Close();
                     MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E009*", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
@@ -423,6 +417,7 @@ namespace Xem_gio
                 }
                 catch (Exception ex)
                 {
+                    Connection_his.Close();
                     MessageBox.Show("Lỗi: E_BN_006: " + ex.Message + "\r\n" +
                         SQL_CODE_HOSPITALIZATION_D_BN,
                         "*Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -430,7 +425,7 @@ namespace Xem_gio
             }
 
             var Num = dataGridView_cls_bn.RowCount - 2;
-            if (Num >= 1)
+            if (Num >= 0)
             {
                 for (int i = 0; i <= Num; i++)
                 {

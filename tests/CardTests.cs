@@ -12,7 +12,7 @@ namespace Xem_gio.Tests
         }
 
         const string data = @"{ ""accounts"": [ { ""username"": ""bv01"", ""password"": ""mk01"" } ],
-  ""cards"": [ { ""maThe"": ""079090001234"", ""hoTen"": ""NGUYỄN VĂN AN"", ""ngaySinh"": ""15/03/1990"", ""gioiTinh"": ""Nam"",
+  ""cards"": [ { ""maThe"": ""DN4797912345678"", ""hoTen"": ""NGUYỄN VĂN AN"", ""ngaySinh"": ""15/03/1990"", ""gioiTinh"": ""Nam"",
     ""diaChi"": ""Phường 1, Quận 3"", ""maDKBD"": ""79001"", ""gtTheTu"": ""01/01/2026"", ""gtTheDen"": ""31/12/2099"",
     ""maSoBHXH"": ""7912345678"", ""ngayDu5Nam"": ""01/01/2030"",
     ""dsLichSuKCB2018"": [ { ""maHoSo"": ""HS1"", ""maCSKCB"": ""79001"", ""ngayVao"": ""202611010800"", ""ngayRa"": ""202611051000"", ""tenBenh"": ""Viêm phổi"", ""kqDieuTri"": ""1"" } ] },
@@ -35,7 +35,7 @@ namespace Xem_gio.Tests
         [Fact]
         public void Gateway_check_fills_the_card_and_its_histories_then_builds_the_qr_text()
         {
-            using (Ui ui = Card("079090001234", "mk01"))
+            using (Ui ui = Card("DN4797912345678", "mk01"))
             {
                 Assert.Equal("NGUYỄN VĂN AN", ui["txt_ho_ten_tao"].Text);
                 Assert.Equal("1", ui["txt_ma_gioi"].Text);
@@ -50,7 +50,11 @@ namespace Xem_gio.Tests
                 Assert.True(ui["btn_tao_ma"].Enabled);
 
                 ui.Click("btn_tao_ma");
-                Assert.Equal("079090001234|4E475559E1BB844E2056C4824E20414E|1990|1|5068C6B0E1BB9D6E6720312C205175E1BAAD6E2033|79001|01/01/2026|31/12/2099|7912345678|01/01/2030||-||$", ui["richTextBox_qr_the"].Text);
+                Assert.Equal("DN4797912345678|4E475559E1BB844E2056C4824E20414E|1990|1|5068C6B0E1BB9D6E6720312C205175E1BAAD6E2033|79001|01/01/2026|31/12/2099|7912345678|01/01/2030|4|-||$", ui["richTextBox_qr_the"].Text);
+
+                Card("079085005678", "sai", ui);
+                Assert.Equal("079085005678", ui["txt_so_the_tao"].Text);
+                Assert.False(ui["btn_tao_ma"].Enabled);
 
                 Card("079085005678", "mk01", ui);
                 Assert.Equal(new object[] { "060" }, ui.Get<DataGridView>("dataGridView_lich_su_kt").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[3].Value));
@@ -60,7 +64,7 @@ namespace Xem_gio.Tests
         [Fact]
         public void A_wrong_gateway_password_or_an_unknown_card_fills_nothing()
         {
-            using (Ui ui = Card("079090001234", "sai"))
+            using (Ui ui = Card("DN4797912345678", "sai"))
             {
                 Assert.True(ui.Said("Lỗi check 01"));
                 Assert.False(ui["btn_tao_ma"].Enabled);

@@ -48,6 +48,12 @@ namespace Xem_gio.Tests
                     ui.Click("bnt_nap_ngay");
                     Assert.Equal(new[] { "K1", "MK3" }, ui.Column("dataGridView_xem_ngay", "idtt"));
                     Assert.Equal("01/12/2026 08:30:00", DateTime.Parse(ui.Column("dataGridView_xem_ngay", "ngaygiobd")[0]).ToString("dd/MM/yyyy HH:mm:ss"));
+
+                    ui["cbo_phien_ban_his"].Text = "3.0";
+                    ui.Get<CheckBox>("chk_rvnt").Checked = true;
+                    db.Sql("HIS_ST", "DROP TABLE raviennt");
+                    ui.Click("bnt_nap_ngay");
+                    Assert.Equal(new[] { "I5" }, ui.Column("dataGridView_xem_ngay", "idtt"));
                 }
             }
         }
@@ -78,6 +84,7 @@ namespace Xem_gio.Tests
                 {
                     ui.Click("btn_kiem_tra_ngay");
                     Assert.True(ui.Said("*LỖI KIỂM TRA*") && !ui.Said("XIN CHÚC MỪNG BẠN") && ui["bnt_nap_ngay"].Enabled);
+                    ui.Click("btn_loc_loi_all");
                     Days(ui, 10, 10);
                     ui.Click("bnt_nap_ngay");
                     ui.Click("btn_kiem_tra_ngay");

@@ -26,10 +26,13 @@ namespace Xem_gio.Tests
                 db.Cls30("A1", "BN1", "H1", "2026-12-01 08:00", "2026-12-01 08:10", "2026-12-01 08:20", "BS1", "", "M1");
                 db.Pt30("A2", "BN1", "P1", "2026-12-01 08:00", "2026-12-01 10:00", "2026-12-01 11:00", "BS1");
                 db.Cls60("A3", "BN1", "H1", "2026-12-01 08:00", "2026-12-01 08:30", "2026-12-01 08:40", "BS1", "", "M1");
+                db.Pt60("A4", "BN1", "P1", "2026-12-01 08:00", "2026-12-01 12:00", "2026-12-01 13:00", "BS1");
+                db.Sql("HIS_ST", "UPDATE phauthuat SET ngayduyetmo = '2026-12-01 11:00:00' WHERE sophieu = 'TA4'");
                 using (Ui ui = new Ui(db.Folder()))
                 {
                     DayTests.Days(ui, 1, 1);
                     ui.Click("bnt_nap_ngay");
+                    ui["txt_bang_ra_vien"].Text = "ravien_cu";
                     ui.RowHeader("dataGridView_xem_ngay", 0);
                     Assert.Equal("1", ui["txt_stt_all"].Text);
                     Assert.Equal("BÁC SĨ MỘT", ui["cbo_ten_bs_all"].Text);
@@ -69,6 +72,13 @@ namespace Xem_gio.Tests
                     ui.Click("btn_luu_sua_all");
                     Assert.Equal(new object[] { new DateTime(2026, 12, 1, 8, 35, 0), new DateTime(2026, 12, 1, 8, 50, 0), "BS2", "M2" },
                         db.Query("HIS_ST", "SELECT ngayth, ngaylam, manvlam, InstrumentID FROM ketquacls").Rows[0].ItemArray);
+
+                    ui.RowHeader("dataGridView_xem_ngay", 1);
+                    Times(ui, "2026-12-01 10:30", "2026-12-01 13:00");
+                    ui["txt_ma_bs_all"].Text = "BS2";
+                    ui.Click("btn_luu_sua_all");
+                    Assert.True(ui.Said("MÃ: E001"));
+                    Assert.Equal("BS1", db.Query("HIS_ST", "SELECT manv FROM phauthuatthuchien").Rows[0][0]);
                 }
             }
         }

@@ -17,6 +17,8 @@ namespace Xem_gio.Tests
                 db.Sql("HIS_ST", "UPDATE dangky SET thetam = 1 WHERE makcb = 'BN1' "
                     + "INSERT INTO thanhtoan (sophieu, makcb, ngay) VALUES ('DTH', 'BN1', '2026-12-02 00:00:00') "
                     + "INSERT INTO thanhtoanct (idtt, sophieu, mahh, mahh1, tienbh) VALUES ('TH1', 'DTH', 'TH', 'TH-01', 20) "
+                    + "INSERT INTO thanhtoan (sophieu, makcb) VALUES ('DTH2', 'BN1') INSERT INTO thanhtoanct (idtt, sophieu, mahh, mahh1, tienbh) VALUES ('TH2', 'DTH2', 'TH', 'TH-01', 20) "
+                    + "INSERT INTO ravien (makcb, gio) VALUES ('BN1', '2026-12-03 10:00:00') "
                     + "INSERT INTO dmthuocvattu (mahh, tenhh, mabhyt) VALUES ('TH', N'Paracetamol', '40.100')");
                 db.Cls30("B1", "BN1", "H1", "2026-12-02 07:00", "2026-12-02 08:00", "2026-12-02 08:20", "BS1");
                 db.Pt30("B2", "BN1", "P1", "2026-12-02 07:00", "2026-12-02 09:00", "2026-12-02 10:00", "BS2");
@@ -32,6 +34,18 @@ namespace Xem_gio.Tests
                     Assert.Equal("Nguyễn Văn A", ui["txt_ho_ten_bn"].Text);
                     Assert.Equal(new[] { "B1", "B2P1" }, ui.Column("dataGridView_cls_bn", "idtt"));
                     Assert.Equal(new DateTime(2026, 12, 2, 7, 0, 0), DateTime.Parse(ui.Column("dataGridView_cls_bn", "ngaychidinh")[0]));
+
+                    ui.Get<CheckBox>("chk_rvnt").Checked = true;
+                    ui.Click("button_xem_bn");
+                    Assert.Equal(new[] { "B1", "B2P1" }, ui.Column("dataGridView_cls_bn", "idtt"));
+                    db.Sql("HIS_ST", "DROP TABLE raviennt");
+                    ui.Click("button_xem_bn");
+                    Assert.Equal(new[] { "B2P1" }, ui.Column("dataGridView_cls_bn", "idtt"));
+                    ui.Get<CheckBox>("chk_rvnt").Checked = false;
+                    db.Sql("HIS_ST", "DROP TABLE nguoithuchien");
+                    ui.Click("button_xem_bn");
+                    Assert.Equal(new[] { "B1" }, ui.Column("dataGridView_cls_bn", "idtt"));
+                    Assert.True(ui.Get<CheckBox>("chk_da_rv_bn").Checked);
 
                     ui.Click("button_kt_bn");
                     Assert.Contains("Ngày 02/12/2026 - DTH - Paracetamol - TH-01 (Thông tin thầu trống - thuốc không thanh toán BH)", ui["richTextBox_log_loi_bn"].Text);

@@ -22,6 +22,7 @@ namespace Xem_gio.Tests
                 db.Cls30("S3", "BN2", "H1", "2026-12-03 07:00", "2026-12-03 09:00", "2026-12-03 09:10", "BS2");
                 using (Ui ui = new Ui(db.Folder()))
                 {
+                    ui.Click("button_kt_cb");
                     ui.MouseClick("cbo_khoa_cb");
                     Assert.Equal(new object[] { "Khoa Nội (K1)" }, ui.Get<ComboBox>("cbo_khoa_cb").Items.Cast<object>().ToArray());
                     ui.Pick("cbo_khoa_cb", "Khoa Nội (K1)");

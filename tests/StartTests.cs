@@ -44,6 +44,8 @@ namespace Xem_gio.Tests
         {
             using (Ui ui = new Ui())
             {
+                ui.Enter("txt_qr_cccd");
+                Assert.True(ui.Said("THÔNG BÁO"));
                 ui["txt_qr_cccd"].Text = "079090001234|025123456|Nguyễn Văn An|15031990|Nam|Phường 1, Quận 3|01012021";
                 ui.Enter("txt_qr_cccd");
                 Assert.Equal("079090001234", ui["txt_so_the_tao"].Text);

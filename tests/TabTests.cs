@@ -44,7 +44,8 @@ namespace Xem_gio.Tests
                 db.Cls30("C1", "BN1", "H1", "2026-12-03 07:00", "2026-12-03 08:00", "2026-12-03 08:20", "BS1");
                 db.Cls30("C2", "BN1", "H1", "2026-12-03 07:00", "2026-12-03 09:00", "2026-12-03 09:20", "BS3", "BS1");
                 db.Cls30("C4", "BN1", "H1", "2026-12-04 07:00", "2026-12-04 09:00", "2026-12-04 09:20", "BS1");
-                db.Cls60("C3", "BN1", "H1", "2026-12-03 07:00", "2026-12-02 23:50", "2026-12-03 00:00", "BS1");
+                db.Cls60("C3", "BN1", "H1", "2026-12-03 07:00", "2026-12-03 10:00", "2026-12-03 10:20", "BS1");
+                db.Cls60("C5", "BN1", "H1", "2026-12-03 07:00", "2026-12-03 11:00", "2026-12-03 11:20", "BS3", "BS1");
                 using (Ui ui = new Ui(db.Folder()))
                 {
                     ui["cbo_ten_nv_cu"].Text = "Một";
@@ -63,9 +64,9 @@ namespace Xem_gio.Tests
 
                     ui["cbo_phien_ban_his"].Text = "6.0";
                     ui.Click("btn_nap_ds_lam");
-                    Assert.Equal(new[] { "C3" }, ui.Column("dataGridView_ds_lam", "idtt"));
+                    Assert.Equal(new[] { "C3", "C5" }, ui.Column("dataGridView_ds_lam", "idtt"));
                     ui.Click("btn_update_nv");
-                    Assert.Equal("38710", db.Query("HIS_ST", "SELECT manvlam FROM ketquacls").Rows[0][0]);
+                    Assert.Equal(new[] { "C3 38710 ", "C5 BS3 38710" }, db.Query("HIS_ST", "SELECT idtt, manvlam, maktvlam FROM ketquacls ORDER BY idtt").Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray)));
                 }
             }
         }
@@ -135,6 +136,10 @@ namespace Xem_gio.Tests
                         Enumerable.Range(0, 2).Select(i => string.Join(" ", new[] { "makcb_g", "sogiuong", "doituong", "trangthai" }.Select(c => beds.Rows[i].Cells[c].Value))));
                     Assert.Equal(2, beds.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
                     Assert.Equal("102\r\n103\r\n", ui["richTextBox_giuong_trong"].Text);
+
+                    ui.Get<DateTimePicker>("dateTimePicker_giuong").Value = new DateTime(2026, 11, 20);
+                    ui.Click("btn_nap_giuong");
+                    Assert.Equal("101\r\n102\r\n103\r\n", ui["richTextBox_giuong_trong"].Text);
                 }
             }
         }

@@ -246,6 +246,8 @@ namespace SqlServer
             // strings stay; comments and the N of N'...' go
             sql = Regex.Replace(sql, @"'(?:[^']|'')*'|--[^\n]*|\bN(?=')", m => m.Value.StartsWith("'") ? m.Value : "");
             sql = Outside(sql, s => Regex.Replace(s, @"(\[dbo\]|\bdbo)\s*\.", "", RegexOptions.IgnoreCase));
+            // SQL Server refuses an empty IN list (SQLite would take it)
+            sql = Outside(sql, s => Regex.IsMatch(s, @"\bIN\s*\(\s*\)", RegexOptions.IgnoreCase) ? throw new Exception("Incorrect syntax near ')'.") : s);
             sql = Outside(sql, s => Regex.Replace(s, @"\[?int\]?\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)(\s+NOT\s+NULL)?", "INTEGER PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase));
             sql = Outside(sql, s => Regex.Replace(s, @"\(\s*MAX\s*\)", "", RegexOptions.IgnoreCase));
             if (Regex.IsMatch(sql, @"^\s*CREATE\s", RegexOptions.IgnoreCase))

@@ -4,7 +4,7 @@
 CREATE TABLE dangky (makcb nvarchar(20) NOT NULL, hoten nvarchar(200) NULL, madt nvarchar(5) NULL, ngay datetime NULL, ngaydk datetime NULL, madoituong nvarchar(5) NULL, thetam int NULL)
 CREATE TABLE thanhtoan (sophieu nvarchar(20) NOT NULL, mathanhtoan nvarchar(20) NULL, makcb nvarchar(20) NULL, ngay datetime NULL, gio datetime NULL, manv nvarchar(30) NULL, makk nvarchar(10) NULL, makkn nvarchar(10) NULL, t_bhtt decimal(18, 2) NULL)
 CREATE TABLE thanhtoanct (idtt nvarchar(20) NOT NULL, sophieu nvarchar(20) NULL, mathanhtoan nvarchar(20) NULL, mahh nvarchar(50) NULL, mahh1 nvarchar(30) NULL, tienbh decimal(18, 2) NULL)
-CREATE TABLE dalam (idtt nvarchar(20) NOT NULL, ngaygiobd datetime NULL, ngay datetime NULL, gio datetime NULL, manv nvarchar(30) NULL, manvktv nvarchar(30) NULL, InstrumentID nvarchar(50) NULL, ngaylam datetime NULL, manvktvlam nvarchar(30) NULL)
+CREATE TABLE dalam (idtt nvarchar(20) NOT NULL, ngaygiobd datetime NULL, ngay datetime NULL, gio datetime NULL, manv nvarchar(30) NULL, manvktv nvarchar(30) NULL, InstrumentID nvarchar(50) NULL)
 CREATE TABLE dmchitietdichvu (mahh nvarchar(50) NOT NULL, tenbhyt nvarchar(500) NULL, mabhyt nvarchar(50) NULL)
 CREATE TABLE dmdichvu (mahh nvarchar(50) NOT NULL, tendichvu nvarchar(500) NULL, tenbhyt nvarchar(500) NULL, mabhyt nvarchar(50) NULL)
 CREATE TABLE ketquacls (idtt nvarchar(20) NULL, mathanhtoanct nvarchar(20) NULL, mathanhtoan nvarchar(20) NULL, makcb nvarchar(20) NULL, mahh nvarchar(50) NULL, ngayth datetime NULL, ngaylam datetime NULL, manvlam nvarchar(30) NULL, maktvlam nvarchar(30) NULL, InstrumentID nvarchar(50) NULL, ngaykhopBC datetime NULL)
