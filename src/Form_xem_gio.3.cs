@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using AutoClosingMessageBoxFactory;
 using System.Data.SqlClient;
 using System.IO;
 using LoadConfig;

@@ -8,7 +8,6 @@ using System.Net.Http.Headers;
 using System.Management;
 
 using LoadConfig;
-using AutoClosingMessageBoxFactory;
 using System.IO.Compression;
 using Newtonsoft.Json;
 

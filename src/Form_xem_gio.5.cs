@@ -12,7 +12,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using LoadConfig;
-using AutoClosingMessageBoxFactory;
 using Newtonsoft.Json;
 
 namespace Xem_gio

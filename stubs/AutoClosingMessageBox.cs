@@ -1,10 +1,9 @@
 // Stand-in for the AutoClosingMessageBox NuGet package, which is not served here: a small message
 // box that closes itself after the timeout and then answers defaultResult. Only Show is written,
-// as Form_xem_gio calls it.
+// as Form_xem_gio calls it. Its namespace is the package's, System.Windows.Forms.
 using System.Drawing;
-using System.Windows.Forms;
 
-namespace AutoClosingMessageBoxFactory
+namespace System.Windows.Forms
 {
     public static class AutoClosingMessageBox
     {
