@@ -5,7 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 namespace Xem_gio
 {
-    public partial class Form_xem_gio : System.Windows.Forms.Form
+    public partial class Form_xem_gio : Form
     {
         /// <summary>
         /// Builds a bracket-quoted SQL identifier from user-typed column text, so the text can be
@@ -39,23 +39,22 @@ namespace Xem_gio
             }
 
             // Holding Alt while the check runs shows the query text and offers to copy it.
-            if (Control.ModifierKeys == System.Windows.Forms.Keys.Alt)
+            if (Control.ModifierKeys == Keys.Alt)
             {
-                if (System.Windows.Forms.MessageBox.Show(truy_van, "OK để copy 19", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                if (MessageBox.Show(truy_van, "OK để copy 19", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     Clipboard.SetText(truy_van);
                 }
             }
-            System.Data.SqlClient.SqlCommand commandddd = new System.Data.SqlClient.SqlCommand(truy_van, Connection_his);
-            commandddd.Parameters.AddWithValue("@makcb", txt_makcb.Text);
+            SqlCommand command_thanhtoan = new SqlCommand(truy_van, Connection_his);
+            command_thanhtoan.Parameters.AddWithValue("@makcb", txt_makcb.Text);
             try
             {
                 Connection_his.Open();
-                System.Data.SqlClient.SqlDataAdapter thanhtoan_adapter = new System.Data.SqlClient.SqlDataAdapter(commandddd);
-                System.Data.DataTable dataTable_thanhtoan = new System.Data.DataTable();
+                SqlDataAdapter thanhtoan_adapter = new SqlDataAdapter(command_thanhtoan);
+                DataTable dataTable_thanhtoan = new DataTable();
                 thanhtoan_adapter.Fill(dataTable_thanhtoan);
-                // Same as Rows.Count != 0.
-                if (dataTable_thanhtoan.Rows.Count.ToString() != "0")
+                if (dataTable_thanhtoan.Rows.Count != 0)
                 {
                     foreach (DataRow dataRow in dataTable_thanhtoan.Rows)
                     {
@@ -82,20 +81,20 @@ namespace Xem_gio
             {
                 try
                 {
-                    SqlCommand command_the_tam = new SqlCommand("SELECT * FROM dangky where thetam = 1 AND makcb = @makcb", this.Connection_his);
-                    command_the_tam.Parameters.AddWithValue("@makcb", this.txt_makcb.Text);
-                    this.Connection_his.Open();
+                    SqlCommand command_the_tam = new SqlCommand("SELECT * FROM dangky where thetam = 1 AND makcb = @makcb", Connection_his);
+                    command_the_tam.Parameters.AddWithValue("@makcb", txt_makcb.Text);
+                    Connection_his.Open();
                     SqlDataReader sqlDataReader = command_the_tam.ExecuteReader();
                     if (sqlDataReader.Read())
                     {
-                        this.richTextBox_log_loi_bn.Text += "\r\n\r\n * Kiểm tra kỹ mã thẻ tạm, BN đang được chọn trạng thải thẻ BHYT là thẻ tạm";
+                        richTextBox_log_loi_bn.Text += "\r\n\r\n * Kiểm tra kỹ mã thẻ tạm, BN đang được chọn trạng thải thẻ BHYT là thẻ tạm";
                     }
-                    this.Connection_his.Close();
+                    Connection_his.Close();
                 }
                 catch (Exception ex)
                 {
-                    this.Connection_his.Close();
-                    MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E0073*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    Connection_his.Close();
+                    MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E0073*", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -103,7 +102,7 @@ namespace Xem_gio
         /// Same check as kiem_tra_thuoc, with a shorter message. For 6.0 it reads TTThau from
         /// dmthuocvattu rather than TTThau130 from the per-date catalogue.
         /// </summary>
-        public void kiem_tra_vat_tu1()
+        public void kiem_tra_vat_tu()
         {
             string cot_ma_thuoc = ten_cot_sql(txt_ten_cot_ma_thuoc.Text);
             string truy_van = "select * from thanhtoanct ct JOIN thanhtoan tt on tt.sophieu = ct. sophieu JOIN dmthuocvattu dm on dm.mahh = ct.mahh where TTThau130 IS NULL  AND tienbh <>'0' AND makcb = @makcb AND (" + cot_ma_thuoc + " <>'40.17' OR " + cot_ma_thuoc + " IS NULL)";
@@ -111,22 +110,22 @@ namespace Xem_gio
             {
                 truy_van = "select * from thanhtoanct ct JOIN thanhtoan tt on tt.mathanhtoan  = ct.mathanhtoan  JOIN dmthuocvattu dm on dm.mahh = ct.mahh where TTThau IS NULL  AND tienbh <>'0' AND makcb = @makcb AND (mabhyt <>'40.17' OR mabhyt IS NULL)";
             }
-            if (Control.ModifierKeys == System.Windows.Forms.Keys.Alt)
+            if (Control.ModifierKeys == Keys.Alt)
             {
-                if (System.Windows.Forms.MessageBox.Show(truy_van, "OK để copy 19", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                if (MessageBox.Show(truy_van, "OK để copy 19", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     Clipboard.SetText(truy_van);
                 }
             }
-            System.Data.SqlClient.SqlCommand commandddd = new System.Data.SqlClient.SqlCommand(truy_van, Connection_his);
-            commandddd.Parameters.AddWithValue("@makcb", txt_makcb.Text);
+            SqlCommand command_thanhtoan = new SqlCommand(truy_van, Connection_his);
+            command_thanhtoan.Parameters.AddWithValue("@makcb", txt_makcb.Text);
             try
             {
                 Connection_his.Open();
-                System.Data.SqlClient.SqlDataAdapter thanhtoan_adapter = new System.Data.SqlClient.SqlDataAdapter(commandddd);
-                System.Data.DataTable dataTable_thanhtoan = new System.Data.DataTable();
+                SqlDataAdapter thanhtoan_adapter = new SqlDataAdapter(command_thanhtoan);
+                DataTable dataTable_thanhtoan = new DataTable();
                 thanhtoan_adapter.Fill(dataTable_thanhtoan);
-                if (dataTable_thanhtoan.Rows.Count.ToString() != "0")
+                if (dataTable_thanhtoan.Rows.Count != 0)
                 {
                     foreach (DataRow dataRow in dataTable_thanhtoan.Rows)
                     {
@@ -160,40 +159,40 @@ namespace Xem_gio
             try
             {
                 Connection_4750.Open();
-                System.Data.SqlClient.SqlDataAdapter dataAdapter = new System.Data.SqlClient.SqlDataAdapter();
+                SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 if (loai == "BN")
                 {
                     command = "SELECT * FROM " + lbl_ProcessorId.Text + "BN ORDER BY ngaygiobd";
-                    dataAdapter = new System.Data.SqlClient.SqlDataAdapter(command, Connection_4750);
-                    System.Data.DataTable clsBNEERT = new System.Data.DataTable();
-                    dataAdapter.Fill(clsBNEERT);
-                    dataGridView_cls_bn.DataSource = clsBNEERT;
+                    dataAdapter = new SqlDataAdapter(command, Connection_4750);
+                    DataTable cls_BN = new DataTable();
+                    dataAdapter.Fill(cls_BN);
+                    dataGridView_cls_bn.DataSource = cls_BN;
                 }
 
                 if (loai == "CB")
                 {
                     command = "SELECT * FROM " + lbl_ProcessorId.Text + " WHERE manv = @manv OR manvktv = @manv ORDER by ngaygiobd";
-                    dataAdapter = new System.Data.SqlClient.SqlDataAdapter(command, Connection_4750);
+                    dataAdapter = new SqlDataAdapter(command, Connection_4750);
                     dataAdapter.SelectCommand.Parameters.AddWithValue("@manv", txt_manv.Text);
-                    System.Data.DataTable clsCBEERT = new System.Data.DataTable();
-                    dataAdapter.Fill(clsCBEERT);
-                    dataGridView_cls_cb.DataSource = clsCBEERT;
+                    DataTable cls_CB = new DataTable();
+                    dataAdapter.Fill(cls_CB);
+                    dataGridView_cls_cb.DataSource = cls_CB;
                 }
                 if (loai == "HN")
                 {
                     // The "HN" query is placed on the clipboard before it runs.
                     Clipboard.SetText(command);
-                    dataAdapter = new System.Data.SqlClient.SqlDataAdapter(command, Connection_4750);
-                    System.Data.DataTable clsHNEERT = new System.Data.DataTable();
-                    dataAdapter.Fill(clsHNEERT);
-                    dataGridView_xem_ngay.DataSource = clsHNEERT;
+                    dataAdapter = new SqlDataAdapter(command, Connection_4750);
+                    DataTable cls_HN = new DataTable();
+                    dataAdapter.Fill(cls_HN);
+                    dataGridView_xem_ngay.DataSource = cls_HN;
                 }
                 Connection_4750.Close();
             }
             catch (Exception rerr)
             {
                 Connection_4750.Close();
-                MessageBox.Show("Không thực hiện được câu lệnh truy vấn. Lỗi: " + rerr.Message, "LỖI THỰC THI CLS EL_11", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Không thực hiện được câu lệnh truy vấn. Lỗi: " + rerr.Message, "LỖI THỰC THI CLS EL_11", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Clipboard.SetText(command);
             }
         }
@@ -212,15 +211,15 @@ namespace Xem_gio
                 if (loai == "BN")
                 {
                     command = "SELECT * FROM " + lbl_ProcessorId.Text + "BN WHERE ketqua <> ''";
-                    System.Data.SqlClient.SqlDataAdapter cls_BN_adapter = new System.Data.SqlClient.SqlDataAdapter(command, Connection_4750);
-                    System.Data.DataTable cls_BN = new System.Data.DataTable();
+                    SqlDataAdapter cls_BN_adapter = new SqlDataAdapter(command, Connection_4750);
+                    DataTable cls_BN = new DataTable();
                     cls_BN_adapter.Fill(cls_BN);
                     dataGridView_cls_bn.DataSource = cls_BN;
                 }
                 if (loai == "CB")
                 {
-                    System.Data.SqlClient.SqlDataAdapter cls_CB_adapter = new System.Data.SqlClient.SqlDataAdapter(command, Connection_4750);
-                    System.Data.DataTable cls_CB = new System.Data.DataTable();
+                    SqlDataAdapter cls_CB_adapter = new SqlDataAdapter(command, Connection_4750);
+                    DataTable cls_CB = new DataTable();
                     cls_CB_adapter.Fill(cls_CB);
                     dataGridView_cls_cb.DataSource = cls_CB;
                 }
@@ -232,18 +231,18 @@ namespace Xem_gio
                     {
                         command = "SELECT * FROM " + lbl_ProcessorId.Text + " WHERE  ketqua <> '' AND makhoa = @makhoa";
                     }
-                    System.Data.SqlClient.SqlDataAdapter HNNN_adapter = new System.Data.SqlClient.SqlDataAdapter(command, Connection_4750);
-                    HNNN_adapter.SelectCommand.Parameters.AddWithValue("@makhoa", lbl_ma_khoa.Text);
-                    System.Data.DataTable HNNN_d = new System.Data.DataTable();
-                    HNNN_adapter.Fill(HNNN_d);
-                    dataGridView_xem_ngay.DataSource = HNNN_d;
+                    SqlDataAdapter cls_HN_adapter = new SqlDataAdapter(command, Connection_4750);
+                    cls_HN_adapter.SelectCommand.Parameters.AddWithValue("@makhoa", lbl_ma_khoa.Text);
+                    DataTable cls_HN = new DataTable();
+                    cls_HN_adapter.Fill(cls_HN);
+                    dataGridView_xem_ngay.DataSource = cls_HN;
                 }
                 Connection_4750.Close();
             }
             catch (Exception rerr)
             {
                 Connection_4750.Close();
-                MessageBox.Show("Không thực hiện được câu lệnh truy vấn. Lỗi: " + rerr.Message, "LỖI KHI LỌC LỖI EL_12", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Không thực hiện được câu lệnh truy vấn. Lỗi: " + rerr.Message, "LỖI KHI LỌC LỖI EL_12", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>
@@ -256,8 +255,8 @@ namespace Xem_gio
             Connection_4750.Open();
             try
             {
-                SqlCommand commandd = new SqlCommand("DROP TABLE " + lbl_ProcessorId.Text + "BN", Connection_4750);
-                SqlDataReader readerr = commandd.ExecuteReader();
+                SqlCommand command = new SqlCommand("DROP TABLE " + lbl_ProcessorId.Text + "BN", Connection_4750);
+                command.ExecuteReader();
             }
             catch (Exception)
             {
@@ -269,13 +268,12 @@ namespace Xem_gio
             try
             {
                 string query = "CREATE TABLE [dbo].[" + lbl_ProcessorId.Text + "BN]([stt] [int] IDENTITY(1,1) NOT NULL, [ngaychidinh] [datetime] NULL, [ngaygiobd] [datetime] NULL, [ngaygiokt] [datetime] NULL,[makcb] [nvarchar](20) NULL,[tenhh] [nvarchar](500) NULL, [trung] [nvarchar](MAX) NULL, [dongthoi] [nvarchar](MAX) NULL, [ketqua] [nvarchar](MAX) NULL,[sophieu] [nvarchar](20) NULL,[manv] [nvarchar](30) NULL,[manvktv] [nvarchar](30) NULL,[mahh] [nvarchar](50) NULL ,[madv] [nvarchar](20) NULL,[manhom] [nvarchar](2) NULL,[batloitrung] [nvarchar](1) NULL, [ngayravien] [datetime] NULL, [idtt] [nvarchar](20) NULL, [so_phut_lam] [nvarchar](3) NULL, [mamay] [nvarchar](50) NULL, [makhoa] [nvarchar](3) NULL, [madoituong] [nvarchar](3) NULL, [mahh1] [nvarchar](30) NULL, [ngay_dk] [datetime] NULL, [bs_chi_dinh] [nvarchar](30) NULL )";
-                SqlCommand commandd = new SqlCommand(query, Connection_4750);
-                SqlDataReader readerr = commandd.ExecuteReader();
+                SqlCommand command = new SqlCommand(query, Connection_4750);
+                command.ExecuteReader();
             }
-            catch (Exception ee)
+            catch (Exception ex)
             {
-                string eerrr = ee.Message;
-                MessageBox.Show("Lỗi: " + ee.Message, "*LỖI THỰC THI E55131517*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E55131517*", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             Connection_4750.Close();
         }
@@ -288,8 +286,8 @@ namespace Xem_gio
             Connection_4750.Open();
             try
             {
-                SqlCommand commandd = new SqlCommand("DROP TABLE " + lbl_ProcessorId.Text, Connection_4750);
-                SqlDataReader readerr = commandd.ExecuteReader();
+                SqlCommand command = new SqlCommand("DROP TABLE " + lbl_ProcessorId.Text, Connection_4750);
+                command.ExecuteReader();
             }
             catch (Exception)
             {
@@ -299,13 +297,12 @@ namespace Xem_gio
             try
             {
                 string query = "CREATE TABLE [dbo].[" + lbl_ProcessorId.Text + "]([stt] [int] IDENTITY(1,1) NOT NULL, [ngaychidinh] [datetime] NULL, [ngaygiobd] [datetime] NULL, [ngaygiokt] [datetime] NULL,[makcb] [nvarchar](20) NULL,[tenhh] [nvarchar](500) NULL, [trung] [nvarchar](MAX) NULL, [dongthoi] [nvarchar](MAX) NULL, [ketqua] [nvarchar](MAX) NULL, [sophieu] [nvarchar](20) NULL,[manv] [nvarchar](30) NULL,[manvktv] [nvarchar](30) NULL,[mahh] [nvarchar](50) NULL ,[madv] [nvarchar](20) NULL,[manhom] [nvarchar](2) NULL,[batloitrung] [nvarchar](1) NULL, [ngayravien] [datetime] NULL, [idtt] [nvarchar](20) NULL, [so_phut_lam] [nvarchar](3) NULL, [mamay] [nvarchar](50) NULL, [makhoa] [nvarchar](3) NULL, [madoituong] [nvarchar](3) NULL, [ngay_dk] [datetime] NULL, [bs_chi_dinh] [nvarchar](30) NULL )";
-                SqlCommand commandd = new SqlCommand(query, Connection_4750);
-                SqlDataReader readerr = commandd.ExecuteReader();
+                SqlCommand command = new SqlCommand(query, Connection_4750);
+                command.ExecuteReader();
             }
-            catch (Exception ee)
+            catch (Exception ex)
             {
-                string eerrr = ee.Message;
-                MessageBox.Show("Lỗi: " + ee.Message, "*LỖI THỰC THI E55131517*", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E55131517*", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             Connection_4750.Close();
         }
@@ -314,29 +311,29 @@ namespace Xem_gio
         /// the grid already holds data, the user is asked before reloading. The grid's row count
         /// includes the new-row placeholder, hence &gt; 1.
         /// </summary>
-        private void button_xem_cb_Click(object sender, System.EventArgs e)
+        private void button_xem_cb_Click(object sender, EventArgs e)
         {
-            int dem33 = dataGridView_cls_cb.Rows.Count;
+            int so_dong = dataGridView_cls_cb.Rows.Count;
             if (txt_ngay_cb.Text == dateTimePicker_tu_ngay_xem.Text || txt_ngay_cb.Text == dateTimePicker_den_ngay_xem.Text)
             {
-                if (dem33 > 1)
+                if (so_dong > 1)
                 {
                     // danap = 1 marks the day as loaded. If the user confirms, it is reset to 0 so
                     // nap_ngay runs again.
                     danap = 1;
-                    if (System.Windows.Forms.MessageBox.Show("BẠN CÓ MUỐN THỰC HIỆN NẠP LẠI LỊCH KHÔNG???", "NẠP LỊCH CÁN BỘ", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                    if (MessageBox.Show("BẠN CÓ MUỐN THỰC HIỆN NẠP LẠI LỊCH KHÔNG???", "NẠP LỊCH CÁN BỘ", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
-                        dem33 = 1;
+                        so_dong = 1;
                         danap = 0;
                     }
                 }
             }
             else
             {
-                dem33 = 1;
+                so_dong = 1;
             }
-            // dem33 == 1 is the go-ahead signal set by either branch above.
-            if (dem33 == 1)
+            // so_dong == 1 is the go-ahead signal set by either branch above.
+            if (so_dong == 1)
             {
                 dataGridView_cls_cb.ReadOnly = true;
                 khoa_btn();
@@ -347,15 +344,15 @@ namespace Xem_gio
                 Connection_4750.Open();
                 try
                 {
-                    System.Data.SqlClient.SqlDataAdapter dataAdapteree = new System.Data.SqlClient.SqlDataAdapter("SELECT * FROM " + lbl_ProcessorId.Text + " WHERE (manv = @manv OR manvktv = @manv) and batloitrung<>''", Connection_4750);
-                    dataAdapteree.SelectCommand.Parameters.AddWithValue("@manv", txt_manv.Text);
-                    System.Data.DataTable allinall = new System.Data.DataTable();
-                    dataAdapteree.Fill(allinall);
-                    dataGridView_cls_cb.DataSource = allinall;
+                    SqlDataAdapter dataAdapter = new SqlDataAdapter("SELECT * FROM " + lbl_ProcessorId.Text + " WHERE (manv = @manv OR manvktv = @manv) and batloitrung<>''", Connection_4750);
+                    dataAdapter.SelectCommand.Parameters.AddWithValue("@manv", txt_manv.Text);
+                    DataTable cls_CB = new DataTable();
+                    dataAdapter.Fill(cls_CB);
+                    dataGridView_cls_cb.DataSource = cls_CB;
                 }
                 catch (Exception rerr)
                 {
-                    MessageBox.Show("Không thực hiện được câu lệnh truy vấn. Lỗi: " + rerr.Message, "LỖI THỰC THI CLS EL_10", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("Không thực hiện được câu lệnh truy vấn. Lỗi: " + rerr.Message, "LỖI THỰC THI CLS EL_10", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 Connection_4750.Close();
                 if (chk_auto_check_cb.Checked)
@@ -371,7 +368,7 @@ namespace Xem_gio
                 lbl_tong.Text = "Tổng: " + row_count_CB.ToString();
             }
         }
-        private void txt_makcb_TextChanged(object sender, System.EventArgs e)
+        private void txt_makcb_TextChanged(object sender, EventArgs e)
         {
             lbl_copy_makcb.Text = "COPY";
             txt_ho_ten_bn.Text = "";
@@ -380,13 +377,13 @@ namespace Xem_gio
             txt_makcb.Text = txt_makcb.Text.Replace(" ", "");
         }
 
-        private void button_kt_cb_Click(object sender, System.EventArgs e)
+        private void button_kt_cb_Click(object sender, EventArgs e)
         {
             kiem_tra("CB");
             dua_ra_dataGridView("CB");
         }
 
-        private void button_kt_bn_Click(object sender, System.EventArgs e)
+        private void button_kt_bn_Click(object sender, EventArgs e)
         {
             if (chk_kiem_tra_gio_chi_dinh.Checked)
             {
@@ -439,7 +436,7 @@ namespace Xem_gio
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E55192135", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E55192135", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 Connection_his.Close();
                 lbl_st_nv_bn.Text = dataGridView_chi_dinh_bn.Rows[i1].Cells["sophieu_tt"].Value.ToString();
@@ -460,7 +457,7 @@ namespace Xem_gio
             }
         }
 
-        private void txt_ngay_cb_ValueChanged(object sender, System.EventArgs e)
+        private void txt_ngay_cb_ValueChanged(object sender, EventArgs e)
         {
             danap = 0;
         }
@@ -494,24 +491,24 @@ namespace Xem_gio
         /// If a day was already loaded (danap == 1) and the grid has data, the user confirms a
         /// reload. Otherwise it loads straight away.
         /// </summary>
-        private void bnt_nap_ngay_Click(object sender, System.EventArgs e)
+        private void bnt_nap_ngay_Click(object sender, EventArgs e)
         {
-            int dem33 = dataGridView_xem_ngay.Rows.Count;
+            int so_dong = dataGridView_xem_ngay.Rows.Count;
             if (danap == 1)
             {
-                if (dem33 > 1)
+                if (so_dong > 1)
                 {
-                    if (System.Windows.Forms.MessageBox.Show("BẠN CÓ MUỐN THỰC HIỆN NẠP LẠI LỊCH KHÔNG???", "NẠP LỊCH", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                    if (MessageBox.Show("BẠN CÓ MUỐN THỰC HIỆN NẠP LẠI LỊCH KHÔNG???", "NẠP LỊCH", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
-                        dem33 = 1;
+                        so_dong = 1;
                     }
                 }
             }
             else
             {
-                dem33 = 1;
+                so_dong = 1;
             }
-            if (dem33 == 1)
+            if (so_dong == 1)
             {
                 danap = 1;
                 dataGridView_xem_ngay.ReadOnly = true;

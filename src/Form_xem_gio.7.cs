@@ -223,7 +223,7 @@ namespace Xem_gio
             if (loai == "BN")
             {
                 kiem_tra_thuoc();
-                kiem_tra_vat_tu1();
+                kiem_tra_vat_tu();
             }
             dua_ra_dataGridView(loai);
             if (dem_loi == 0)
