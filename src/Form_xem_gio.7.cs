@@ -73,17 +73,17 @@ namespace Xem_gio
 
         public void KQ_thong_tin_the(string result)
         {
-            KQLichSuKCB n = JsonConvert.DeserializeObject<KQLichSuKCB>(result);
-            txt_loi.Text = n.maKetQua + " - " + n.ghiChu;
+            KQLichSuKCB kq = JsonConvert.DeserializeObject<KQLichSuKCB>(result);
+            txt_loi.Text = kq.maKetQua + " - " + kq.ghiChu;
         }
 
         public void KQ_lich_su_kcb(string result)
         {
             dataGridView_lich_su_kcb.Rows.Clear();
-            KQLichSuKCB n = JsonConvert.DeserializeObject<KQLichSuKCB>(result);
-            if (n.dsLichSuKCB2018 != null)
+            KQLichSuKCB kq = JsonConvert.DeserializeObject<KQLichSuKCB>(result);
+            if (kq.dsLichSuKCB2018 != null)
             {
-                foreach (LichSuKCB2018 ls in n.dsLichSuKCB2018)
+                foreach (LichSuKCB2018 ls in kq.dsLichSuKCB2018)
                 {
                     string ngayVao = DateTime.ParseExact(ls.ngayVao, format_date, null).ToString("dd/MM/yyyy HH:mm");
                     string ngayRa = DateTime.ParseExact(ls.ngayRa, format_date, null).ToString("dd/MM/yyyy HH:mm");

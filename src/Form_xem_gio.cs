@@ -11,18 +11,18 @@ namespace Xem_gio
     {
         public void KQ_lich_su_kiem_tra(string result)
         {
-            var n = JsonConvert.DeserializeObject<KQLichSuKCB>(result);
+            var kq = JsonConvert.DeserializeObject<KQLichSuKCB>(result);
             dataGridView_lich_su_kt.Rows.Clear();
             // Một dòng lịch sử lỗi (ngày sai) được báo và bỏ qua, các dòng sau vẫn hiện
-            for (var i = 0; n.dsLichSuKT2018 != null && i < n.dsLichSuKT2018.Count; i++)
+            for (var i = 0; kq.dsLichSuKT2018 != null && i < kq.dsLichSuKT2018.Count; i++)
             {
                 try
                 {
-                    var userKT = n.dsLichSuKT2018[i].userKT;
-                    var thoiGianKT = DateTime.ParseExact(n.dsLichSuKT2018[i].thoiGianKT, format_date, null)
+                    var userKT = kq.dsLichSuKT2018[i].userKT;
+                    var thoiGianKT = DateTime.ParseExact(kq.dsLichSuKT2018[i].thoiGianKT, format_date, null)
                         .ToString("dd/MM/yyyy HH:mm");
-                    var thongBao = n.dsLichSuKT2018[i].thongBao;
-                    var maLoi = n.dsLichSuKT2018[i].maLoi;
+                    var thongBao = kq.dsLichSuKT2018[i].thongBao;
+                    var maLoi = kq.dsLichSuKT2018[i].maLoi;
 
                     string[] row = { userKT, thoiGianKT, thongBao, maLoi };
                     dataGridView_lich_su_kt.Rows[dataGridView_lich_su_kt.Rows.Add(row)].Height = 40;
@@ -98,23 +98,21 @@ namespace Xem_gio
                 khoa_btn();
                 tao_tabel_temp_bn();
                 richTextBox_log_loi_bn.Text = "";
-                var type_char = "";
-                var type_char_pt = "";
-                var SQL_CODE_CLS = "SELECT dl.idtt, tt.makcb,dl.manv,manvktv, tt.ngay+ ' ' + CONVERT(TIME, tt.gio )AS ngaychidinh, ngaygiobd, dl.ngay + ' ' + CONVERT(TIME, dl.gio )AS ngaygiokt, '' ketqua, ct.sophieu," + txt_ngay_ad_gia.Text + "  tenhh,dm." + txt_ten_cot_madv.Text + " madv, '' manhom,ct.mahh, dkrv.gio ngayrv, dmm.mamay ,'' madoituong,mahh1,tt.manv bs_chi_dinh FROM dalam dl JOIN thanhtoanct ct on ct.idtt=dl.idtt join thanhtoan tt on tt.sophieu=ct.sophieu JOIN dmchitietdichvu dm on dm.mahh = ct.mahh LEFT JOIN ravien dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk on dk.makcb = tt.makcb FULL JOIN dmmayxetnghiem dmm on dmm.InstrumentID = dl.InstrumentID WHERE dk.madt = '1' AND tt.makcb LIKE N'%' + @makcb" + type_char + " ORDER By dkrv.gio";
+                var SQL_CODE_CLS = "SELECT dl.idtt, tt.makcb,dl.manv,manvktv, tt.ngay+ ' ' + CONVERT(TIME, tt.gio )AS ngaychidinh, ngaygiobd, dl.ngay + ' ' + CONVERT(TIME, dl.gio )AS ngaygiokt, '' ketqua, ct.sophieu," + txt_ngay_ad_gia.Text + "  tenhh,dm." + txt_ten_cot_madv.Text + " madv, '' manhom,ct.mahh, dkrv.gio ngayrv, dmm.mamay ,'' madoituong,mahh1,tt.manv bs_chi_dinh FROM dalam dl JOIN thanhtoanct ct on ct.idtt=dl.idtt join thanhtoan tt on tt.sophieu=ct.sophieu JOIN dmchitietdichvu dm on dm.mahh = ct.mahh LEFT JOIN ravien dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk on dk.makcb = tt.makcb FULL JOIN dmmayxetnghiem dmm on dmm.InstrumentID = dl.InstrumentID WHERE dk.madt = '1' AND tt.makcb LIKE N'%' + @makcb ORDER By dkrv.gio";
 
                 if (chk_kt_xet_nghiem.Checked)
                 {
-                    SQL_CODE_CLS = "SELECT dl.idtt, tt.makcb,dl.manv,manvktv, tt.ngay+ ' ' + CONVERT(TIME, tt.gio )AS ngaychidinh, ngaygiobd, dl.ngay + ' ' + CONVERT(TIME, dl.gio )AS ngaygiokt, '' ketqua, ct.sophieu," + txt_ngay_ad_gia.Text + "  tenhh,dm." + txt_ten_cot_madv.Text + " madv, '' manhom,ct.mahh, dkrv.gio ngayrv, dmm.mamay ,'' madoituong,mahh1,tt.manv bs_chi_dinh FROM dalam dl JOIN thanhtoanct ct on ct.idtt=dl.idtt join thanhtoan tt on tt.sophieu=ct.sophieu JOIN dmchitietdichvu dm on dm.mahh = ct.mahh LEFT JOIN ravien dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk on dk.makcb = tt.makcb FULL JOIN dmmayxetnghiem dmm on dmm.InstrumentID = dl.InstrumentID WHERE dk.madt = '1' AND tt.makcb LIKE N'%' + @makcb" + type_char + " ORDER By dkrv.gio";
+                    SQL_CODE_CLS = "SELECT dl.idtt, tt.makcb,dl.manv,manvktv, tt.ngay+ ' ' + CONVERT(TIME, tt.gio )AS ngaychidinh, ngaygiobd, dl.ngay + ' ' + CONVERT(TIME, dl.gio )AS ngaygiokt, '' ketqua, ct.sophieu," + txt_ngay_ad_gia.Text + "  tenhh,dm." + txt_ten_cot_madv.Text + " madv, '' manhom,ct.mahh, dkrv.gio ngayrv, dmm.mamay ,'' madoituong,mahh1,tt.manv bs_chi_dinh FROM dalam dl JOIN thanhtoanct ct on ct.idtt=dl.idtt join thanhtoan tt on tt.sophieu=ct.sophieu JOIN dmchitietdichvu dm on dm.mahh = ct.mahh LEFT JOIN ravien dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk on dk.makcb = tt.makcb FULL JOIN dmmayxetnghiem dmm on dmm.InstrumentID = dl.InstrumentID WHERE dk.madt = '1' AND tt.makcb LIKE N'%' + @makcb ORDER By dkrv.gio";
                 }
 
                 if (chk_rvnt.Checked)
                 {
-                    SQL_CODE_CLS = "SELECT  dl.idtt, tt.makcb,dl.manv,manvktv, tt.ngay+ ' ' + CONVERT(TIME, tt.gio )AS ngaychidinh, ngaygiobd, dl.ngay + ' ' + CONVERT(TIME, dl.gio )AS ngaygiokt, '' ketqua, ct.sophieu," + txt_ngay_ad_gia.Text + "  tenhh,dm." + txt_ten_cot_madv.Text + " madv, tt.makcb,'' manhom,ct.mahh, dkrv.gio ngayrv, dmm.mamay, '' madoituong,mahh1,tt.manv bs_chi_dinh FROM dalam dl JOIN thanhtoanct ct on ct.idtt=dl.idtt join thanhtoan tt on tt.sophieu=ct.sophieu JOIN dmchitietdichvu dm on dm.mahh = ct.mahh LEFT JOIN raviennt dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk on dk.makcb = tt.makcb FULL JOIN dmmayxetnghiem dmm on dmm.InstrumentID = dl.InstrumentID WHERE dk.madt='1' AND tt.makcb LIKE N'%' + @makcb" + type_char + " ORDER By dkrv.gio";
+                    SQL_CODE_CLS = "SELECT  dl.idtt, tt.makcb,dl.manv,manvktv, tt.ngay+ ' ' + CONVERT(TIME, tt.gio )AS ngaychidinh, ngaygiobd, dl.ngay + ' ' + CONVERT(TIME, dl.gio )AS ngaygiokt, '' ketqua, ct.sophieu," + txt_ngay_ad_gia.Text + "  tenhh,dm." + txt_ten_cot_madv.Text + " madv, tt.makcb,'' manhom,ct.mahh, dkrv.gio ngayrv, dmm.mamay, '' madoituong,mahh1,tt.manv bs_chi_dinh FROM dalam dl JOIN thanhtoanct ct on ct.idtt=dl.idtt join thanhtoan tt on tt.sophieu=ct.sophieu JOIN dmchitietdichvu dm on dm.mahh = ct.mahh LEFT JOIN raviennt dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk on dk.makcb = tt.makcb FULL JOIN dmmayxetnghiem dmm on dmm.InstrumentID = dl.InstrumentID WHERE dk.madt='1' AND tt.makcb LIKE N'%' + @makcb ORDER By dkrv.gio";
                 }
 
-                var SQL_CODE_PTTT = "SELECT idtt, nth.manv,'' manvktv,tt.ngay+ ' ' + CONVERT(TIME, tt.gio )AS ngaychidinh, ngaygiobdmo ngaygiobd, ngaygioktmo ngaygiokt,'' ketqua,pt.sophieu ," + txt_ngay_ad_gia.Text + " tenhh, tt.makcb,dm." + txt_ten_cot_madv.Text + " madv, '' manhom, ttct.mahh,'' madoituong,mahh1,tt.manv bs_chi_dinh FROM phauthuat pt JOIN nguoithuchien nth on nth.sophieu = pt.sophieu JOIN thanhtoan tt on tt.sophieu = pt.sophieutt join dmchitietdichvu dm on dm.mahh = pt.mahh JOIN thanhtoanct ttct on tt.sophieu = ttct.sophieu JOIN dangky dk on dk.makcb = tt.makcb WHERE dk.madt = '1' AND tt.makcb LIKE N'%' + @makcb " + type_char_pt + " ORDER By ngaygiobdmo";
+                var SQL_CODE_PTTT = "SELECT idtt, nth.manv,'' manvktv,tt.ngay+ ' ' + CONVERT(TIME, tt.gio )AS ngaychidinh, ngaygiobdmo ngaygiobd, ngaygioktmo ngaygiokt,'' ketqua,pt.sophieu ," + txt_ngay_ad_gia.Text + " tenhh, tt.makcb,dm." + txt_ten_cot_madv.Text + " madv, '' manhom, ttct.mahh,'' madoituong,mahh1,tt.manv bs_chi_dinh FROM phauthuat pt JOIN nguoithuchien nth on nth.sophieu = pt.sophieu JOIN thanhtoan tt on tt.sophieu = pt.sophieutt join dmchitietdichvu dm on dm.mahh = pt.mahh JOIN thanhtoanct ttct on tt.sophieu = ttct.sophieu JOIN dangky dk on dk.makcb = tt.makcb WHERE dk.madt = '1' AND tt.makcb LIKE N'%' + @makcb  ORDER By ngaygiobdmo";
 
-                SqlCommand command09, command10;
+                SqlCommand command_cls, command_pttt;
 
                 if (cbo_phien_ban_his.Text == "6.0")
                 {
@@ -142,16 +140,16 @@ namespace Xem_gio
 
                 var resultString = "";
 
-                command09 = new SqlCommand(SQL_CODE_CLS, Connection_his);
-                command09.Parameters.AddWithValue("@makcb", txt_makcb.Text);
+                command_cls = new SqlCommand(SQL_CODE_CLS, Connection_his);
+                command_cls.Parameters.AddWithValue("@makcb", txt_makcb.Text);
                 try
                 {
                     Connection_his.Open();
-                    var adapter = new SqlDataAdapter(command09);
+                    var adapter = new SqlDataAdapter(command_cls);
 
                     var dt = new DataTable();
                     adapter.Fill(dt);
-                    if (dt.Rows.Count.ToString() != "0")
+                    if (dt.Rows.Count != 0)
                     {
                         foreach (DataRow row in dt.Rows)
                         {
@@ -191,15 +189,15 @@ namespace Xem_gio
                                 var Connection_tt39 = new SqlConnection(connectionString_4750);
                                 try
                                 {
-                                    var command09_03 = new SqlCommand("SELECT * FROM DM_TT39 WHERE ma_dv=@ma_dv", Connection_tt39);
-                                    command09_03.Parameters.AddWithValue("@ma_dv", madv);
+                                    var command_tt39 = new SqlCommand("SELECT * FROM DM_TT39 WHERE ma_dv=@ma_dv", Connection_tt39);
+                                    command_tt39.Parameters.AddWithValue("@ma_dv", madv);
                                     Connection_tt39.Open();
-                                    var SQLRESULT_08 = command09_03.ExecuteReader();
-                                    if (SQLRESULT_08.Read())
+                                    var reader_tt39 = command_tt39.ExecuteReader();
+                                    if (reader_tt39.Read())
                                     {
-                                        MN_5937 = SQLRESULT_08["MN_5937"].ToString();
-                                        bat_loi_trung = SQLRESULT_08["bat_loi_trung"].ToString();
-                                        so_phut_lam = SQLRESULT_08["so_phut_lam"].ToString();
+                                        MN_5937 = reader_tt39["MN_5937"].ToString();
+                                        bat_loi_trung = reader_tt39["bat_loi_trung"].ToString();
+                                        so_phut_lam = reader_tt39["so_phut_lam"].ToString();
                                     }
 
                                     Connection_tt39.Close();
@@ -238,16 +236,16 @@ namespace Xem_gio
                     }
                 }
 
-                command10 = new SqlCommand(SQL_CODE_PTTT, Connection_his);
-                command10.Parameters.AddWithValue("@makcb", txt_makcb.Text);
+                command_pttt = new SqlCommand(SQL_CODE_PTTT, Connection_his);
+                command_pttt.Parameters.AddWithValue("@makcb", txt_makcb.Text);
                 try
                 {
                     Connection_his.Open();
-                    var adapter = new SqlDataAdapter(command10);
+                    var adapter = new SqlDataAdapter(command_pttt);
 
                     var dt = new DataTable();
                     adapter.Fill(dt);
-                    if (dt.Rows.Count.ToString() != "0")
+                    if (dt.Rows.Count != 0)
                     {
                         var cheo_ma = "";
                         var cheo_ma_2 = "";
@@ -286,15 +284,15 @@ namespace Xem_gio
                                 var Connection_tt39 = new SqlConnection(connectionString_4750);
                                 try
                                 {
-                                    var command09_03 = new SqlCommand("SELECT * FROM DM_TT39 WHERE ma_dv=@ma_dv", Connection_tt39);
-                                    command09_03.Parameters.AddWithValue("@ma_dv", madv);
+                                    var command_tt39 = new SqlCommand("SELECT * FROM DM_TT39 WHERE ma_dv=@ma_dv", Connection_tt39);
+                                    command_tt39.Parameters.AddWithValue("@ma_dv", madv);
                                     Connection_tt39.Open();
-                                    var SQLRESULT_08 = command09_03.ExecuteReader();
-                                    if (SQLRESULT_08.Read())
+                                    var reader_tt39 = command_tt39.ExecuteReader();
+                                    if (reader_tt39.Read())
                                     {
-                                        MN_5937 = SQLRESULT_08["MN_5937"].ToString();
-                                        bat_loi_trung = SQLRESULT_08["bat_loi_trung"].ToString();
-                                        so_phut_lam = SQLRESULT_08["so_phut_lam"].ToString();
+                                        MN_5937 = reader_tt39["MN_5937"].ToString();
+                                        bat_loi_trung = reader_tt39["bat_loi_trung"].ToString();
+                                        so_phut_lam = reader_tt39["so_phut_lam"].ToString();
                                     }
 
                                     Connection_tt39.Close();
@@ -306,13 +304,13 @@ namespace Xem_gio
                                 }
 
                                 //Thêm bản ghi
-                                var addrecords6 = "\r\n \r\n INSERT INTO " + lbl_ProcessorId.Text + "BN (idtt,makcb, ngaychidinh, ngaygiobd, ngaygiokt,sophieu, manv, manvktv, tenhh,madv, mahh, manhom, batloitrung,ngayravien,so_phut_lam,madoituong,mahh1,bs_chi_dinh) VALUES ('" + sql_text(cheo_ma_2) + "','" + sql_text(makcb) + "','" + ngaychidinh + "','" + ngaygiobd + "','" + ngaygiokt + "','" + sql_text(sophieu) + "','" + sql_text(manv) + "','" + sql_text(manvktv) + "',N'" + sql_text(tenhh) + "','" + sql_text(madv) + "','" + sql_text(mahh) + "','" + sql_text(MN_5937) + "','" + sql_text(bat_loi_trung) + "','" + ngayravien + "','" + sql_text(so_phut_lam) + "','" + sql_text(madoituong) + "','" + sql_text(mahh1) + "','" + sql_text(bs_chi_dinh) + "') ";
+                                var addrecords = "\r\n \r\n INSERT INTO " + lbl_ProcessorId.Text + "BN (idtt,makcb, ngaychidinh, ngaygiobd, ngaygiokt,sophieu, manv, manvktv, tenhh,madv, mahh, manhom, batloitrung,ngayravien,so_phut_lam,madoituong,mahh1,bs_chi_dinh) VALUES ('" + sql_text(cheo_ma_2) + "','" + sql_text(makcb) + "','" + ngaychidinh + "','" + ngaygiobd + "','" + ngaygiokt + "','" + sql_text(sophieu) + "','" + sql_text(manv) + "','" + sql_text(manvktv) + "',N'" + sql_text(tenhh) + "','" + sql_text(madv) + "','" + sql_text(mahh) + "','" + sql_text(MN_5937) + "','" + sql_text(bat_loi_trung) + "','" + ngayravien + "','" + sql_text(so_phut_lam) + "','" + sql_text(madoituong) + "','" + sql_text(mahh1) + "','" + sql_text(bs_chi_dinh) + "') ";
 
-                                richTextBox_sql.Text = richTextBox_sql.Text + "\r\n" + addrecords6;
+                                richTextBox_sql.Text = richTextBox_sql.Text + "\r\n" + addrecords;
 
                                 if (cheo_ma_2 != "" && cheo_ma != cheo_ma_2)
                                 {
-                                    resultString = resultString + addrecords6;
+                                    resultString = resultString + addrecords;
                                     cheo_ma = cheo_ma_2;
                                     lbl_st_bn.Text = tenhh;
                                     Thread.Sleep(1);
@@ -343,11 +341,10 @@ namespace Xem_gio
                 {
                     if (resultString != "")
                     {
-                        var myConnection = Connection_4750;
-                        myConnection.Open();
-                        var cmd_insert = new SqlCommand(resultString, myConnection);
+                        Connection_4750.Open();
+                        var cmd_insert = new SqlCommand(resultString, Connection_4750);
                         cmd_insert.ExecuteNonQuery();
-                        myConnection.Close();
+                        Connection_4750.Close();
                     }
                 }
                 catch (Exception ex)
@@ -371,7 +368,7 @@ namespace Xem_gio
                 }
             
 
-                var SQL_CODE_HOSPITALIZATION_D_BN = "SELECT * FROM ravien WHERE makcb = @makcb";
+                var SQL_CODE_RA_VIEN_BN = "SELECT * FROM ravien WHERE makcb = @makcb";
 
                 try
                 {
@@ -380,33 +377,33 @@ namespace Xem_gio
 
                     if (cbo_phien_ban_his.Text == "6.0")
                     {
-                        SQL_CODE_HOSPITALIZATION_D_BN = "SELECT ngay gio FROM dangkyravien WHERE makcb = @makcb";
+                        SQL_CODE_RA_VIEN_BN = "SELECT ngay gio FROM dangkyravien WHERE makcb = @makcb";
                     }
                     if (txt_bang_ra_vien.Text != "")
                     {
-                        SQL_CODE_HOSPITALIZATION_D_BN = "SELECT gio FROM " + txt_bang_ra_vien.Text + " WHERE makcb = @makcb";
+                        SQL_CODE_RA_VIEN_BN = "SELECT gio FROM " + txt_bang_ra_vien.Text + " WHERE makcb = @makcb";
                     }
                     if (chk_rvnt.Checked && cbo_phien_ban_his.Text == "3.0")
                     {
-                        SQL_CODE_HOSPITALIZATION_D_BN ="SELECT gio FROM raviennt WHERE makcb = @makcb";
+                        SQL_CODE_RA_VIEN_BN ="SELECT gio FROM raviennt WHERE makcb = @makcb";
                     }
                     if (chk_rvnt.Checked && cbo_phien_ban_his.Text == "6.0")
                     {
-                        SQL_CODE_HOSPITALIZATION_D_BN = "SELECT ngay gio FROM dangkyravien WHERE makcb = @makcb";
+                        SQL_CODE_RA_VIEN_BN = "SELECT ngay gio FROM dangkyravien WHERE makcb = @makcb";
                     }
                     if (txt_bang_ra_vien.Text != "")
                     {
-                        SQL_CODE_HOSPITALIZATION_D_BN = "SELECT gio FROM " + txt_bang_ra_vien.Text + " WHERE makcb = @makcb";
+                        SQL_CODE_RA_VIEN_BN = "SELECT gio FROM " + txt_bang_ra_vien.Text + " WHERE makcb = @makcb";
                     }
                     if (txt_bang_ra_vien.Text == "thanhtoanrv")
                     {
-                        SQL_CODE_HOSPITALIZATION_D_BN = "SELECT ngaytt gio FROM " + txt_bang_ra_vien.Text + " WHERE makcb = @makcb  and lock = '1'";
+                        SQL_CODE_RA_VIEN_BN = "SELECT ngaytt gio FROM " + txt_bang_ra_vien.Text + " WHERE makcb = @makcb  and lock = '1'";
                     }
 
-                    var command7 = new SqlCommand(SQL_CODE_HOSPITALIZATION_D_BN, Connection_his);
-                    command7.Parameters.AddWithValue("@makcb", txt_makcb.Text);
+                    var command_ra_vien = new SqlCommand(SQL_CODE_RA_VIEN_BN, Connection_his);
+                    command_ra_vien.Parameters.AddWithValue("@makcb", txt_makcb.Text);
                     Connection_his.Open();
-                    var SQLRESULT = command7.ExecuteReader();
+                    var SQLRESULT = command_ra_vien.ExecuteReader();
                     if (SQLRESULT.Read())
                     {
 
@@ -419,7 +416,7 @@ namespace Xem_gio
                 {
                     Connection_his.Close();
                     MessageBox.Show("Lỗi: E_BN_006: " + ex.Message + "\r\n" +
-                        SQL_CODE_HOSPITALIZATION_D_BN,
+                        SQL_CODE_RA_VIEN_BN,
                         "*Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
@@ -429,8 +426,8 @@ namespace Xem_gio
             {
                 for (int i = 0; i <= Num; i++)
                 {
-                    var idbn_gioi_dv = dataGridView_cls_bn.Rows[i].Cells["idtt"].Value.ToString();
-                    if (lbl_idtt_cb.Text == idbn_gioi_dv)
+                    var idtt = dataGridView_cls_bn.Rows[i].Cells["idtt"].Value.ToString();
+                    if (lbl_idtt_cb.Text == idtt)
                     {
                         dataGridView_cls_bn.FirstDisplayedScrollingRowIndex = i;
                         dataGridView_cls_bn.ClearSelection();
