@@ -24,12 +24,12 @@ namespace Xem_gio
                 tao_tabel_temp();
                 dua_ra_dataGridView(loai);
 
-                string ngay_den = DateTime.ParseExact(dateTimePicker_tu_ngay_xem.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
-                string ngay_tu = DateTime.ParseExact(dateTimePicker_den_ngay_xem.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
+                string ngay_tu = DateTime.ParseExact(dateTimePicker_tu_ngay_xem.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
+                string ngay_den = DateTime.ParseExact(dateTimePicker_den_ngay_xem.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
                 if (loai == "CB")
                 {
-                    ngay_den = DateTime.ParseExact(txt_ngay_cb.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
                     ngay_tu = DateTime.ParseExact(txt_ngay_cb.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
+                    ngay_den = DateTime.ParseExact(txt_ngay_cb.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
                 }
 
 
@@ -43,15 +43,14 @@ namespace Xem_gio
                     {
                         cls_02 = " FROM dalam dl JOIN thanhtoanct ct on ct.idtt = dl.idtt JOIN thanhtoan tt on tt.sophieu = ct.sophieu JOIN dmchitietdichvu dm on dm.mahh = ct.mahh JOIN dangky dk on dk.makcb=tt.makcb FULL JOIN dmmayxetnghiem dmm on dmm.InstrumentID = dl.InstrumentID LEFT JOIN raviennt rv on rv.makcb = tt.makcb ";
                     }
-                    string cls_03 = "WHERE dl.ngaygiobd >= CONVERT(datetime,'" + ngay_den + " 00:00:00',120) AND dl.ngaygiobd <= CONVERT(datetime,'" + ngay_tu + " 23:59:59',120) AND dk.madt = '1' AND ct.tienbh <>'0' ORDER BY dl.ngaygiobd";
+                    string cls_03 = "WHERE dl.ngaygiobd >= CONVERT(datetime,'" + ngay_tu + " 00:00:00',120) AND dl.ngaygiobd <= CONVERT(datetime,'" + ngay_den + " 23:59:59',120) AND dk.madt = '1' AND ct.tienbh <>'0' ORDER BY dl.ngaygiobd";
 
                     if (cbo_phien_ban_his.Text == "6.0")
                     {
-                        string cls_time = @"kq.ngayth";
                         // Ver 6.0
-                        cls_01 = "SELECT  " + cls_time + " ngaygiobd, kq.ngaylam ngaygiokt,tt.ngay ngaychidinh, kq.makcb, dm.tendichvu tenhh, kq.manvlam manv, kq.maktvlam manvktv, mamay,tt.sophieu, tt.sophieu sophieutt, kq.mahh,'' ketquakt, dm." + txt_ten_cot_madv.Text + " madv ,tt.ngay ngaychidinh, kq.mathanhtoanct idtt, dkrv.ngay ngayrv, kq.InstrumentID, tt.makk makkn, dk.ngaydk ngay_dk";
+                        cls_01 = "SELECT  kq.ngayth ngaygiobd, kq.ngaylam ngaygiokt,tt.ngay ngaychidinh, kq.makcb, dm.tendichvu tenhh, kq.manvlam manv, kq.maktvlam manvktv, mamay,tt.sophieu, tt.sophieu sophieutt, kq.mahh,'' ketquakt, dm." + txt_ten_cot_madv.Text + " madv ,tt.ngay ngaychidinh, kq.mathanhtoanct idtt, dkrv.ngay ngayrv, kq.InstrumentID, tt.makk makkn, dk.ngaydk ngay_dk";
                         cls_02 = " FROM ketquacls kq JOIN dmdichvu dm on dm.mahh = kq.mahh JOIN thanhtoan tt on tt.mathanhtoan = kq.mathanhtoan FULL JOIN dmmaycls on dmmaycls.InstrumentID = kq.InstrumentID LEFT JOIN dangkyravien dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk ON dk.makcb = tt.makcb ";
-                        cls_03 = " WHERE ((kq.ngayth >= CONVERT(datetime,'" + ngay_den + " 00:00:00',120) AND kq.ngayth <= CONVERT(datetime,'" + ngay_tu + " 23:59:59',120)) OR (kq.ngaylam >= CONVERT(datetime,'" + ngay_den + " 00:00:00',120)) AND kq.ngaylam <= CONVERT(datetime,'" + ngay_tu + " 23:59:59',120)) AND ngaykhopBC IS NULL AND tt.mathanhtoan in (select mathanhtoan from thanhtoanct where tienbh<>'0') ORDER BY " + cls_time;
+                        cls_03 = " WHERE ((kq.ngayth >= CONVERT(datetime,'" + ngay_tu + " 00:00:00',120) AND kq.ngayth <= CONVERT(datetime,'" + ngay_den + " 23:59:59',120)) OR (kq.ngaylam >= CONVERT(datetime,'" + ngay_tu + " 00:00:00',120)) AND kq.ngaylam <= CONVERT(datetime,'" + ngay_den + " 23:59:59',120)) AND ngaykhopBC IS NULL AND tt.mathanhtoan in (select mathanhtoan from thanhtoanct where tienbh<>'0') ORDER BY kq.ngayth";
                     }
                     string cls_all = cls_01 + "\r\n" + cls_02 + "\r\n" + cls_03;
                     if (Control.ModifierKeys == Keys.Alt)
@@ -68,11 +67,11 @@ namespace Xem_gio
                         SqlDataAdapter da = new SqlDataAdapter(command);
                         DataTable dt = new DataTable();
                         da.Fill(dt);
-                        if (dt.Rows.Count.ToString() != "0")
+                        if (dt.Rows.Count != 0)
                         {
                             int dong = 0;
                             button_kt_cb.Enabled = true;
-                            SqlConnection Connection_340_2 = new SqlConnection(connectionString_4750);
+                            SqlConnection Connection_tt39 = new SqlConnection(connectionString_4750);
                             foreach (DataRow dr in dt.Rows)
                             {
                                 dem_dl++;
@@ -103,10 +102,10 @@ namespace Xem_gio
                                     string manhom_insert_update = "";
                                     string batloitrung_insert_update = "";
                                     string so_phut_lam_insert_update = "";
-                                    Connection_340_2.Open();
+                                    Connection_tt39.Open();
                                     try
                                     {
-                                        SqlCommand tt39_command = new SqlCommand(tt39_sql, Connection_340_2);
+                                        SqlCommand tt39_command = new SqlCommand(tt39_sql, Connection_tt39);
                                         tt39_command.Parameters.AddWithValue("@ma_dv", madv_insert_update);
                                         SqlDataReader tt39_dr = tt39_command.ExecuteReader();
                                         if (tt39_dr.Read())
@@ -124,7 +123,7 @@ namespace Xem_gio
                                     {
                                         MessageBox.Show("Lỗi: " + ex.Message, "*LỖI THỰC THI E0074*", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
-                                    Connection_340_2.Close();
+                                    Connection_tt39.Close();
                                     if (idtt_insert_update != "" && manhom_insert_update != "1" && batloitrung_insert_update != "")
                                     {
                                         string sql_insert_update = " INSERT INTO " + lbl_ProcessorId.Text + " (idtt,makcb, ngaychidinh, ngaygiobd, ngaygiokt,sophieu, manv, manvktv, tenhh,madv, mahh,manhom,batloitrung,ngayravien,so_phut_lam,mamay,makhoa,ngay_dk) VALUES ('" + sql_chuoi(idtt_insert_update) + "','" + sql_chuoi(makcb_insert_update) + "','" + ngaychidinh_insert_update + "','" + ngaygiobd_insert_update + "','" + ngaygiokt_insert_update + "','" + sql_chuoi(sophieu_insert_update) + "','" + sql_chuoi(manv_insert_update) + "','" + sql_chuoi(manvktv_insert_update) + "',N'" + sql_chuoi(tenhh_insert_update) + "','" + sql_chuoi(madv_insert_update) + "','" + sql_chuoi(mahh_insert_update) + "','" + sql_chuoi(manhom_insert_update) + "','" + sql_chuoi(batloitrung_insert_update) + "','" + ngayravien_insert_update + "','" + sql_chuoi(so_phut_lam_insert_update) + "','" + sql_chuoi(instrumentid_insert_update) + "','" + sql_chuoi(makk_insert_update) + "','" + ngay_dk_insert_update + "') ";
@@ -177,14 +176,14 @@ namespace Xem_gio
                     // Phẫu thuật
                     string pt = "SELECT CONVERT(varchar, tt.ngay, 23) + ' ' + CONVERT(varchar, tt.gio, 24) ngaychidinh, pt.ngaygiobdmo ngaygiobd, pt.ngaygioktmo ngaygiokt, tt.makcb, dm." + txt_ngay_ad_gia.Text + " tenhh, dm." + txt_ten_cot_madv.Text + " madv, nth.manv,'' manvktv, pt.sophieutt, pt.sophieu, pt.mahh, ct.idtt, rv.gio ngayrv,'' InstrumentID, makkn,'' madoituong, dk.ngay ngay_dk";
                     string pt_02 = " FROM phauthuat pt JOIN thanhtoan tt on tt.sophieu = pt.sophieutt JOIN dmchitietdichvu dm on dm.mahh = pt.mahh JOIN dangky dk on dk.makcb=tt.makcb JOIN nguoithuchien nth on nth.sophieu=pt.sophieu JOIN thanhtoanct ct on ct.sophieu = tt.sophieu LEFT JOIN ravien rv on rv.makcb = tt.makcb ";
-                    string pt_03 = "WHERE bcode is null AND ((pt.ngaygiobdmo >= CONVERT(datetime,'" + ngay_den + " 00:00:00',120) AND pt.ngaygiobdmo <= CONVERT(datetime,'" + ngay_tu + " 23:59:59',120)) OR (pt.ngaygioktmo >= CONVERT(datetime,'" + ngay_den + " 00:00:00',120) AND pt.ngaygioktmo <= CONVERT(datetime,'" + ngay_tu + " 23:59:59',120))) AND dk.madt = '1' AND t_bhtt<>'0' ORDER BY pt.ngaygiobdmo";
+                    string pt_03 = "WHERE bcode is null AND ((pt.ngaygiobdmo >= CONVERT(datetime,'" + ngay_tu + " 00:00:00',120) AND pt.ngaygiobdmo <= CONVERT(datetime,'" + ngay_den + " 23:59:59',120)) OR (pt.ngaygioktmo >= CONVERT(datetime,'" + ngay_tu + " 00:00:00',120) AND pt.ngaygioktmo <= CONVERT(datetime,'" + ngay_den + " 23:59:59',120))) AND dk.madt = '1' AND t_bhtt<>'0' ORDER BY pt.ngaygiobdmo";
 
                     // Ver 6.0
                     if (cbo_phien_ban_his.Text == "6.0")
                     {
                         pt = "SELECT pt.ngaybatdaumo ngaygiobd, pt.ngayketthucmo ngaygiokt, pt.makcb, dm.tendichvu tenhh, ptth.manv,tt.ngay ngaychidinh,'' manvktv, pt.sophieu, pt.sophieu sophieutt, pt.mahh, dm." + txt_ten_cot_madv.Text + " madv, tt.mathanhtoan idtt,dkrv.ngay ngayrv,'' InstrumentID, tt.makk makkn, dk.madoituong,dk.ngaydk ngay_dk ";
                         pt_02 = " FROM phauthuat pt LEFT JOIN dmdichvu dm on dm.mahh = pt.mahh JOIN phauthuatthuchien ptth on ptth.maphauthuat = pt.maphauthuat JOIN thanhtoan tt on tt.mathanhtoan = pt.mathanhtoan LEFT JOIN dangkyravien dkrv ON dkrv.makcb = tt.makcb JOIN dangky dk on dk.makcb = tt.makcb ";
-                        pt_03 = " WHERE  ((pt.ngaybatdaumo >= CONVERT(datetime,'" + ngay_den + " 00:00:00',120) AND pt.ngaybatdaumo <= CONVERT(datetime,'" + ngay_tu + " 23:59:59',120)) OR (pt.ngayketthucmo >= CONVERT(datetime,'" + ngay_den + " 00:00:00',120) AND pt.ngayketthucmo <= CONVERT(datetime,'" + ngay_tu + " 23:59:59',120))) AND tt.mathanhtoan in (select mathanhtoan from thanhtoanct where tienbh<>'0') ORDER BY pt.ngaybatdaumo";
+                        pt_03 = " WHERE  ((pt.ngaybatdaumo >= CONVERT(datetime,'" + ngay_tu + " 00:00:00',120) AND pt.ngaybatdaumo <= CONVERT(datetime,'" + ngay_den + " 23:59:59',120)) OR (pt.ngayketthucmo >= CONVERT(datetime,'" + ngay_tu + " 00:00:00',120) AND pt.ngayketthucmo <= CONVERT(datetime,'" + ngay_den + " 23:59:59',120))) AND tt.mathanhtoan in (select mathanhtoan from thanhtoanct where tienbh<>'0') ORDER BY pt.ngaybatdaumo";
                     }
                     string pt_all = pt + "\r\n" + pt_02 + "\r\n" + pt_03;
                     if (Control.ModifierKeys == Keys.Alt)
@@ -201,10 +200,9 @@ namespace Xem_gio
                         SqlDataAdapter da_01 = new SqlDataAdapter(command_01);
                         DataTable dt_01 = new DataTable();
                         da_01.Fill(dt_01);
-                        if (dt_01.Rows.Count.ToString() != "0")
+                        if (dt_01.Rows.Count != 0)
                         {
                             int soluong = 0;
-                            string sophieu_telemedi = "";
                             string idtt_ins = "";
                             SqlConnection conn_tt39 = new SqlConnection(connectionString_4750);
                             foreach (DataRow dr in dt_01.Rows)
@@ -267,7 +265,7 @@ namespace Xem_gio
 
                                     if (manhom01 != "1" && batloitrung01 != "")
                                     {
-                                        string sq20_insert_update = "\r\n INSERT INTO " + lbl_ProcessorId.Text + " (idtt,makcb, ngaychidinh, ngaygiobd, ngaygiokt,sophieu, manv, manvktv, tenhh,madv, mahh,manhom,batloitrung,ngayravien,so_phut_lam,mamay,makhoa,madoituong,ngay_dk) VALUES ('" + sql_chuoi(idtt_ins) + "','" + sql_chuoi(makcb01) + "','" + ngaychidinh01 + "','" + ngaygiobd01 + "','" + ngaygiokt01 + "','" + sql_chuoi(sophieu01) + "','" + sql_chuoi(manv01) + "','" + sql_chuoi(manvktv01) + "',N'" + sql_chuoi(tenhh01) + "','" + sql_chuoi(madv01) + "','" + sql_chuoi(mahh01) + "','" + sql_chuoi(manhom01) + "','" + sql_chuoi(batloitrung01) + "','" + ngayravien01 + "','" + sql_chuoi(so_phut_lam01) + "','" + sql_chuoi(instrumentid01) + "','" + sql_chuoi(makk01) + "','" + sql_chuoi(madoituong01) + "','" + ngay_dk + "') ";
+                                        string sql_insert_update = "\r\n INSERT INTO " + lbl_ProcessorId.Text + " (idtt,makcb, ngaychidinh, ngaygiobd, ngaygiokt,sophieu, manv, manvktv, tenhh,madv, mahh,manhom,batloitrung,ngayravien,so_phut_lam,mamay,makhoa,madoituong,ngay_dk) VALUES ('" + sql_chuoi(idtt_ins) + "','" + sql_chuoi(makcb01) + "','" + ngaychidinh01 + "','" + ngaygiobd01 + "','" + ngaygiokt01 + "','" + sql_chuoi(sophieu01) + "','" + sql_chuoi(manv01) + "','" + sql_chuoi(manvktv01) + "',N'" + sql_chuoi(tenhh01) + "','" + sql_chuoi(madv01) + "','" + sql_chuoi(mahh01) + "','" + sql_chuoi(manhom01) + "','" + sql_chuoi(batloitrung01) + "','" + ngayravien01 + "','" + sql_chuoi(so_phut_lam01) + "','" + sql_chuoi(instrumentid01) + "','" + sql_chuoi(makk01) + "','" + sql_chuoi(madoituong01) + "','" + ngay_dk + "') ";
 
                                         co_du_lieu++;
                                         if (loai == "HN")
@@ -287,9 +285,7 @@ namespace Xem_gio
                                             Thread.Sleep(1);
                                             Application.DoEvents();
                                         }                                     
-                                        queue_insert_update_dl = queue_insert_update_dl + sq20_insert_update;
-
-                                        sophieu_telemedi = idtt_ins;
+                                        queue_insert_update_dl = queue_insert_update_dl + sql_insert_update;
                                     }
                                 }
                                 catch (Exception e)
@@ -363,7 +359,6 @@ namespace Xem_gio
             {
                 try
                 {
-                    string[] dieukhoan01 = File.ReadAllLines(file01);
                     File.Delete(file01);
                 }
                 catch
@@ -379,7 +374,7 @@ namespace Xem_gio
                 string[] config = new[] {data01, data02, data03, data04 };
                 FileStream fs = new FileStream(file01, FileMode.Append);
                 StreamWriter writer = new StreamWriter(fs, Encoding.UTF8);
-                for (int i = 0; i <= 3; i++)
+                for (int i = 0; i < config.Length; i++)
                 {
                     writer.WriteLine(config[i]);
                     writer.Flush();
