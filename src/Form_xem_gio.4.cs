@@ -53,7 +53,7 @@ namespace Xem_gio
                 string ma_bs_moi = "";
                 string ma_ktv_moi = "";
 
-                string ngaygiorv_all = "";
+                string ngaygiokt = "";
 
                 if (loai == "HN")
                 {
@@ -70,7 +70,7 @@ namespace Xem_gio
                     catch { }
 
                     batdau = DateTime.Parse(DT_gio_bd_all.Text).ToString("yyyy-MM-dd HH:mm:ss");
-                    ngaygiorv_all = DT_gio_kt_all.Text;
+                    ngaygiokt = DT_gio_kt_all.Text;
                     inst = txt_ma_may_all.Text;
                     ma_bs_moi = txt_ma_bs_all.Text;
                     manv = lbl_manv_all.Text;
@@ -95,7 +95,7 @@ namespace Xem_gio
                     catch { }
 
                     batdau = DateTime.Parse(DT_gio_bd_cb.Text).ToString("yyyy-MM-dd HH:mm:ss");
-                    ngaygiorv_all = DT_gio_kt_cb.Text;
+                    ngaygiokt = DT_gio_kt_cb.Text;
                     inst = txt_ma_may_cb.Text;
                     ma_bs_moi = txt_ma_bs_cb.Text;
                     manv = lbl_manv_cb.Text;
@@ -120,7 +120,7 @@ namespace Xem_gio
                     catch { }
 
                     batdau = DateTime.Parse(DT_gio_bd_bn.Text).ToString("yyyy-MM-dd HH:mm:ss");
-                    ngaygiorv_all = DT_gio_kt_bn.Text;
+                    ngaygiokt = DT_gio_kt_bn.Text;
                     inst = txt_ma_may_bn.Text;
                     ma_bs_moi = txt_ma_bs_bn.Text;
                     manv = lbl_manv_bn.Text;
@@ -135,13 +135,13 @@ namespace Xem_gio
                 // The end time is split into separate date and time values. Example: an end of
                 // 2021-03-05 14:30:00 gives ngay_moi "2021-03-05 00:00:00" and gio_moi "1900-01-01
                 // 14:30:00", a time-of-day carried on a fixed base date.
-                ngay_moi = DateTime.Parse(ngaygiorv_all).ToString("yyyy-MM-dd 00:00:00");
-                gio_moi = DateTime.Parse(ngaygiorv_all).ToString("1900-01-01 HH:mm:ss");
+                ngay_moi = DateTime.Parse(ngaygiokt).ToString("yyyy-MM-dd 00:00:00");
+                gio_moi = DateTime.Parse(ngaygiokt).ToString("1900-01-01 HH:mm:ss");
 
                 // The same end time in millisecond form: ngay_moi_1 is midnight of that day and
                 // gio_moi_1 is the full date and time, both ending in ".000".
-                string ngay_moi_1 = DateTime.Parse(ngaygiorv_all).ToString("yyyy-MM-dd 00:00:00.000");
-                string gio_moi_1 = DateTime.Parse(ngaygiorv_all).ToString("yyyy-MM-dd HH:mm:ss.000");
+                string ngay_moi_1 = DateTime.Parse(ngaygiokt).ToString("yyyy-MM-dd 00:00:00.000");
+                string gio_moi_1 = DateTime.Parse(ngaygiokt).ToString("yyyy-MM-dd HH:mm:ss.000");
 
                 Query = "";
 
@@ -164,7 +164,7 @@ namespace Xem_gio
                     {
                         // Surgery end times are stored as full date and time, so ngay_moi_1 is
                         // rebuilt with the time kept instead of midnight.
-                        ngay_moi_1 = DateTime.Parse(ngaygiorv_all).ToString("yyyy-MM-dd HH:mm:ss.000");
+                        ngay_moi_1 = DateTime.Parse(ngaygiokt).ToString("yyyy-MM-dd HH:mm:ss.000");
                         Query = "UPDATE phauthuat set ngaygiobdmo=@batdau, ngaygioktmo = @ngay_moi_1"
                             + " WHERE sophieu = @sophieu AND mahh= @mahh";
                         // The two UPDATEs run as one batch; the performing doctor row is matched
@@ -180,7 +180,7 @@ namespace Xem_gio
                 {
                     // In 6.0 the end time is stored whole, so ngay_moi replaces the midnight-only
                     // value built above.
-                    ngay_moi = DateTime.Parse(ngaygiorv_all).ToString("yyyy-MM-dd HH:mm:ss");
+                    ngay_moi = DateTime.Parse(ngaygiokt).ToString("yyyy-MM-dd HH:mm:ss");
                     if (sophieu.IndexOf("D") != -1)
                     {
                         Query = "UPDATE ketquacls set ngayth=@batdau, ngaylam = @ngay_moi, manvlam=@ma_bs_moi,maktvlam=@manv_ktv_moi"
@@ -350,8 +350,8 @@ namespace Xem_gio
                                 }
 
                                 // Success is reported once the main update is done, before the
-                                // device database writes below, so a failure shown after this
-                                // message affects only the device side.
+                                // temp table writes below, so a failure shown after this
+                                // message affects only the temp table.
                                 MessageBox.Show("CẬP NHẬT THÔNG TIN THÀNH CÔNG.", "THÔNG BÁO!!!");
                                 if (loai == "HN")
                                 {
@@ -361,10 +361,10 @@ namespace Xem_gio
                                      , txt_username_130.Text
                                      , txt_password_130.Text);
 
-                                    // The device table name is taken from lbl_ProcessorId. Only
+                                    // The temp table name is taken from lbl_ProcessorId. Only
                                     // values can be passed as parameters, so the name has to be
-                                    // joined into the text. The result is cleared so the device
-                                    // value is not left paired with the old times.
+                                    // joined into the text. The result is cleared so an old
+                                    // finding is not left paired with the new times.
                                     string query_ktv_3 = "UPDATE " + lbl_ProcessorId.Text + " SET ngaygiobd = @ngaygiobd"
                                         + " ,ngaygiokt = @ngaygiokt"
                                         + ", ketqua = '' WHERE STT=@stt";
@@ -386,7 +386,7 @@ namespace Xem_gio
                                             { Clipboard.SetText(query_ktv_3); }
                                         }
                                         myCommand_ktv_3.ExecuteNonQuery();
-                                        // The grid row at dongchon is updated only when the device
+                                        // The grid row at dongchon is updated only when the temp table
                                         // write succeeds, so the grid keeps showing the values
                                         // that are stored.
                                         dataGridView_xem_ngay.Rows[dongchon].Cells["ngaygiobd_all"].Value = DT_gio_bd_all.Text;
@@ -445,7 +445,7 @@ namespace Xem_gio
                                 if (loai == "BN")
                                 {
 
-                                    // For "BN" the device table name gets the suffix "BN". The
+                                    // For "BN" the temp table name gets the suffix "BN". The
                                     // same times are then written to the unsuffixed table as well.
                                     string query_ktv_3 = "UPDATE " + lbl_ProcessorId.Text + "BN SET ngaygiobd = @ngaygiobd"
                                      + " ,ngaygiokt = @ngaygiokt"
