@@ -292,7 +292,7 @@ namespace Xem_gio
             {
                 SqlCommand sql = new SqlCommand("DROP TABLE " + lbl_ProcessorId.Text + "BN " +
                     "DROP TABLE " + lbl_ProcessorId.Text, Connection_4750);
-                SqlDataReader dr = sql.ExecuteReader();
+                sql.ExecuteReader();
             }
             catch (Exception)
             {
@@ -455,13 +455,13 @@ namespace Xem_gio
             {
             }
 
-            using (SqlConnection con_658201 = new SqlConnection(constr))
+            using (SqlConnection con_his = new SqlConnection(constr))
             {
                 //DATA GRID TỔNG HỢP THANH TOÁN
-                con_658201.Open();
+                con_his.Open();
                 try
                 {
-                    SqlDataAdapter da = new SqlDataAdapter(query, con_658201);
+                    SqlDataAdapter da = new SqlDataAdapter(query, con_his);
                     da.SelectCommand.Parameters.AddWithValue("@makcb", txt_makcb.Text);
                     DataTable dt = new DataTable();
 
@@ -475,11 +475,11 @@ namespace Xem_gio
                 }
 
                 //pHIẾU THU
-                con_658201.Close();
-                con_658201.Open();
+                con_his.Close();
+                con_his.Open();
                 try
                 {
-                    SqlCommand Commandps = new SqlCommand(query, con_658201);
+                    SqlCommand Commandps = new SqlCommand(query, con_his);
                     Commandps.Parameters.AddWithValue("@makcb", txt_makcb.Text);
                     SqlDataReader SqlDataReaderps = Commandps.ExecuteReader();
                     if (SqlDataReaderps.Read())
@@ -493,11 +493,11 @@ namespace Xem_gio
                 }
 
                 //RAVIEN
-                con_658201.Close();
-                con_658201.Open();
+                con_his.Close();
+                con_his.Open();
                 try
                 {
-                    SqlCommand Commandps = new SqlCommand(queryrv, con_658201);
+                    SqlCommand Commandps = new SqlCommand(queryrv, con_his);
                     Commandps.Parameters.AddWithValue("@makcb", txt_makcb.Text);
                     SqlDataReader SqlDataReaderps = Commandps.ExecuteReader();
                     if (SqlDataReaderps.Read())
@@ -511,11 +511,11 @@ namespace Xem_gio
                 }
 
                 //THANH TOÁN RA VIỆN
-                con_658201.Close();
-                con_658201.Open();
+                con_his.Close();
+                con_his.Open();
                 try
                 {
-                    SqlCommand Commandps = new SqlCommand(queryttv, con_658201);
+                    SqlCommand Commandps = new SqlCommand(queryttv, con_his);
                     Commandps.Parameters.AddWithValue("@makcb", txt_makcb.Text);
                     SqlDataReader SqlDataReaderps = Commandps.ExecuteReader();
                     if (SqlDataReaderps.Read())
@@ -527,7 +527,7 @@ namespace Xem_gio
                 {
                     MessageBox.Show("Không thực hiện được câu lệnh truy vấn. Lỗi: " + Ex.Message, "LỖI THỰC THI TT", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                con_658201.Close();
+                con_his.Close();
             }
         }
         private void btn_luu_thanhtoan_Click_1(object sender, EventArgs e)
@@ -557,63 +557,63 @@ namespace Xem_gio
 
             if (MessageBox.Show(query + "\r\n" + queryttv + "\r\n" + queryrv, "THỰC HIỆN CẬP NHẬT", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
-                using (SqlConnection con_658201 = new SqlConnection(constr))
+                using (SqlConnection con_his = new SqlConnection(constr))
                 {
                     //PHIẾU THU
                     if (txt_phieuthu_thanhtoan.Text != "")
                     {
-                        con_658201.Open();
+                        con_his.Open();
                         try
                         {
-                            SqlCommand Commandps = new SqlCommand(query, con_658201);
+                            SqlCommand Commandps = new SqlCommand(query, con_his);
                             Commandps.Parameters.AddWithValue("@ngay", txt_phieuthu_thanhtoan.Text);
                             Commandps.Parameters.AddWithValue("@makcb", txt_makcb.Text);
-                            SqlDataReader SqlDataReaderps = Commandps.ExecuteReader();
+                            Commandps.ExecuteReader();
                             txt_phieuthu_thanhtoan.Text = "OK";
                         }
                         catch (Exception Ex)
                         {
                             MessageBox.Show("Cập nhật phiếu thất bại. Lỗi: " + Ex.Message, "LỖI CẬP NHẬT", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
-                        con_658201.Close();
+                        con_his.Close();
                     }
 
                     //RAVIEN
                     if (txt_rvngt.Text != "")
                     {
-                        con_658201.Open();
+                        con_his.Open();
                         try
                         {
-                            SqlCommand Commandps = new SqlCommand(queryrv, con_658201);
+                            SqlCommand Commandps = new SqlCommand(queryrv, con_his);
                             Commandps.Parameters.AddWithValue("@ngay", txt_rvngt.Text);
                             Commandps.Parameters.AddWithValue("@makcb", txt_makcb.Text);
-                            SqlDataReader SqlDataReaderps = Commandps.ExecuteReader();
+                            Commandps.ExecuteReader();
                             txt_rvngt.Text = "OK";
                         }
                         catch (Exception Ex)
                         {
                             MessageBox.Show("Cập nhật ra viện thất bại. Lỗi: " + Ex.Message, "LỖI CẬP NHẬT", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
-                        con_658201.Close();
+                        con_his.Close();
                     }
 
                     //THANH TOÁN RA VIỆN 
                     if (txt_ngay_thanhtoan.Text != "")
                     {
-                        con_658201.Open();
+                        con_his.Open();
                         try
                         {
-                            SqlCommand Commandps = new SqlCommand(queryttv, con_658201);
+                            SqlCommand Commandps = new SqlCommand(queryttv, con_his);
                             Commandps.Parameters.AddWithValue("@ngay", txt_ngay_thanhtoan.Text);
                             Commandps.Parameters.AddWithValue("@makcb", txt_makcb.Text);
-                            SqlDataReader SqlDataReaderps = Commandps.ExecuteReader();
+                            Commandps.ExecuteReader();
                             txt_ngay_thanhtoan.Text = "OK";
                         }
                         catch (Exception Ex)
                         {
                             MessageBox.Show("Cập nhật thanh toán thất bại. Lỗi: " + Ex.Message, "LỖI CẬP NHẬT", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
-                        con_658201.Close();
+                        con_his.Close();
                     }
 
 
@@ -826,10 +826,10 @@ namespace Xem_gio
             }
 
             var ketqua_dia_chi = richTextBox_ttthe.Text.Replace("ĐC: ", "*").Replace("; Nơi KCBBĐ:", "*");
-            string[] str_loi = ketqua_dia_chi.Split(new char[] { '*' });
+            string[] phan_dia_chi = ketqua_dia_chi.Split(new char[] { '*' });
             try
             {
-                txt_dia_chi_tao.Text = str_loi[1];
+                txt_dia_chi_tao.Text = phan_dia_chi[1];
             }
             catch
             {
