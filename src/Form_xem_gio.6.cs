@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Data.SqlClient;
 using System.Data.OleDb;
@@ -17,8 +19,8 @@ namespace Xem_gio
         {
             // The picker text must be in dd/MM/yyyy or ParseExact throws before any query runs;
             // the result is midnight of that day.
-            string ngay_thuc_hien = System.DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss");
-            string ngay_sau = System.DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
+            string ngay_thuc_hien = DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss");
+            string ngay_sau = DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
             string sql = "SELECT TOP 1000 * FROM dalam WHERE ngay=@ngay and (manv = @manv OR manvktv = @manv)";
             // HIS version 6.0 keeps the same data in ketquacls under different column names, so
             // the query is swapped whole. Its ngaylam holds the whole end time, so the day runs
@@ -39,9 +41,9 @@ namespace Xem_gio
                     adt.SelectCommand.Parameters.AddWithValue("@ngay", ngay_thuc_hien);
                     adt.SelectCommand.Parameters.AddWithValue("@ngay_sau", ngay_sau);
                     adt.SelectCommand.Parameters.AddWithValue("@manv", txt_manv_tim_doi.Text);
-                    System.Data.DataTable DT1 = new System.Data.DataTable();
-                    adt.Fill(DT1);
-                    dataGridView_ds_lam.DataSource = DT1;
+                    DataTable table_ds_lam = new DataTable();
+                    adt.Fill(table_ds_lam);
+                    dataGridView_ds_lam.DataSource = table_ds_lam;
                 }
                 catch (Exception f)
                 {
@@ -56,10 +58,10 @@ namespace Xem_gio
         {
             if (txt_ma_nv_moi.Text != "")
             {
-                string ngay_thuc_hien = System.DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss");
-                string ngay_sau = System.DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
+                string ngay_thuc_hien = DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss");
+                string ngay_sau = DateTime.ParseExact(dateTimePicker_ngay_lam.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
                 int i = dataGridView_ds_lam.RowCount;
-                SqlConnection conn_his_leuth = new SqlConnection(connectionString_his);
+                SqlConnection conn_his = new SqlConnection(connectionString_his);
                 // Stops at RowCount-2 to skip the grid's blank new row; with an empty grid no
                 // update runs and the completion box never shows.
                 for (int k = 0; k <= i - 2; k++)
@@ -78,23 +80,22 @@ namespace Xem_gio
                     // performer column and the technician column are reassigned together for that
                     // row.
                     string sql_tong = sql + sql2;
-                    conn_his_leuth.Open();
+                    conn_his.Open();
                     try
                     {
-                        SqlCommand cmd_update_lich_su_phien_ban;
-                        cmd_update_lich_su_phien_ban = new SqlCommand(sql_tong, conn_his_leuth);
-                        cmd_update_lich_su_phien_ban.Parameters.AddWithValue("@manv_moi", txt_ma_nv_moi.Text);
-                        cmd_update_lich_su_phien_ban.Parameters.AddWithValue("@manv_cu", txt_manv_tim_doi.Text);
-                        cmd_update_lich_su_phien_ban.Parameters.AddWithValue("@ngay", ngay_thuc_hien);
-                        cmd_update_lich_su_phien_ban.Parameters.AddWithValue("@ngay_sau", ngay_sau);
-                        cmd_update_lich_su_phien_ban.Parameters.AddWithValue("@idtt", idtt);
-                        cmd_update_lich_su_phien_ban.ExecuteNonQuery();
+                        SqlCommand cmd_doi_nv = new SqlCommand(sql_tong, conn_his);
+                        cmd_doi_nv.Parameters.AddWithValue("@manv_moi", txt_ma_nv_moi.Text);
+                        cmd_doi_nv.Parameters.AddWithValue("@manv_cu", txt_manv_tim_doi.Text);
+                        cmd_doi_nv.Parameters.AddWithValue("@ngay", ngay_thuc_hien);
+                        cmd_doi_nv.Parameters.AddWithValue("@ngay_sau", ngay_sau);
+                        cmd_doi_nv.Parameters.AddWithValue("@idtt", idtt);
+                        cmd_doi_nv.ExecuteNonQuery();
                     }
-                    catch (Exception j)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("E3424: " + j.Message, "Lỗi lưu giờ");
+                        MessageBox.Show("E3424: " + ex.Message, "Lỗi lưu giờ");
                     }
-                    conn_his_leuth.Close();
+                    conn_his.Close();
                     // The completion box is shown once, on the last row; its caption is the last
                     // row index, not the count.
                     if (k == i - 2)
@@ -121,14 +122,12 @@ namespace Xem_gio
             Connection_his.Open();
             try
             {
-                SqlCommand cmdf_1;
-                SqlDataAdapter adtf_1;
-                cmdf_1 = new SqlCommand(sql, Connection_his);
-                cmdf_1.Parameters.AddWithValue("@tennv", tennv_tim);
-                adtf_1 = new SqlDataAdapter(cmdf_1);
-                System.Data.DataTable tablef_1 = new System.Data.DataTable();
-                adtf_1.Fill(tablef_1);
-                foreach (DataRow Row in tablef_1.Rows)
+                SqlCommand cmd_nv = new SqlCommand(sql, Connection_his);
+                cmd_nv.Parameters.AddWithValue("@tennv", tennv_tim);
+                SqlDataAdapter adt_nv = new SqlDataAdapter(cmd_nv);
+                DataTable table_nv = new DataTable();
+                adt_nv.Fill(table_nv);
+                foreach (DataRow Row in table_nv.Rows)
                 {
                     cbo_ten_nv_cu.Items.Add(Row["tennv"] + " (" + Row["manv"] + ")");
                 }
@@ -160,14 +159,12 @@ namespace Xem_gio
             Connection_his.Open();
             try
             {
-                SqlCommand cmdf_1;
-                SqlDataAdapter adtf_1;
-                cmdf_1 = new SqlCommand(sql, Connection_his);
-                cmdf_1.Parameters.AddWithValue("@tennv", tennv_tim);
-                adtf_1 = new SqlDataAdapter(cmdf_1);
-                System.Data.DataTable tablef_1 = new System.Data.DataTable();
-                adtf_1.Fill(tablef_1);
-                foreach (DataRow Row in tablef_1.Rows)
+                SqlCommand cmd_nv = new SqlCommand(sql, Connection_his);
+                cmd_nv.Parameters.AddWithValue("@tennv", tennv_tim);
+                SqlDataAdapter adt_nv = new SqlDataAdapter(cmd_nv);
+                DataTable table_nv = new DataTable();
+                adt_nv.Fill(table_nv);
+                foreach (DataRow Row in table_nv.Rows)
                 {
                     cbo_ten_nv_moi.Items.Add(Row["tennv"] + " (" + Row["manv"] + ")");
                 }
@@ -269,11 +266,11 @@ namespace Xem_gio
             {
                 SqlCommand cmd = new SqlCommand("SELECT * from DM_KHOA_AX WHERE ten in (SELECT khoa FROM DS_HS_LOI)", sqlCon);
                 SqlDataAdapter adt = new SqlDataAdapter(cmd);
-                System.Data.DataTable tablebn_cu = new System.Data.DataTable();
-                adt.Fill(tablebn_cu);
+                DataTable table_khoa = new DataTable();
+                adt.Fill(table_khoa);
                 cbo_khoa_rv.Text = "";
                 cbo_khoa_rv.Items.Clear();
-                foreach (DataRow Row in tablebn_cu.Rows)
+                foreach (DataRow Row in table_khoa.Rows)
                 {
                     cbo_khoa_rv.Items.Add(Row["ten"] + " (" + Row["ma"] + ")");
                 }
@@ -301,8 +298,8 @@ namespace Xem_gio
                 cbo_thang_xem.Visible = true;
                 cbo_nam_thanh_toan.Visible = true;
                 label105.Text = "Tháng thanh toán";
-                cbo_nam_thanh_toan.Text = System.DateTime.Now.ToString("yyyy");
-                cbo_thang_xem.Text = System.DateTime.Now.ToString("MM");
+                cbo_nam_thanh_toan.Text = DateTime.Now.ToString("yyyy");
+                cbo_thang_xem.Text = DateTime.Now.ToString("MM");
             }
             if (cbo_dang_xem.Text == "Xem theo ngày")
             {
@@ -315,10 +312,10 @@ namespace Xem_gio
 
         private void btn_bo_loi_Click(object sender, EventArgs e)
         {
-            string ngay_nghe = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            string ngay_bo_loi = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             // Only the current time is built into the text; the record key and type stay as
             // parameters.
-            string sql = "UPDATE DS_HS_LOI set ngay_bo_loi = '" + ngay_nghe + "' WHERE MA_LK = @ma_lk AND LOAI_HS = @loai_hs";
+            string sql = "UPDATE DS_HS_LOI set ngay_bo_loi = '" + ngay_bo_loi + "' WHERE MA_LK = @ma_lk AND LOAI_HS = @loai_hs";
             Connection_4750.Open();
             SqlCommand cmd_bo_loi;
             cmd_bo_loi = new SqlCommand(sql, Connection_4750);
@@ -350,7 +347,7 @@ namespace Xem_gio
              if (cbo_dang_xem.Text == "Xem theo ngày")
              {
 
-                 string ngay_thanh_toan = System.DateTime.ParseExact(dateTimePicker_ngay_log_4750.Text, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
+                 string ngay_thanh_toan = DateTime.ParseExact(dateTimePicker_ngay_log_4750.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
                  // Inclusive bounds keep the whole day, from 00:00 to 23:59:59.
                  sql = sql + " AND NGAY_RV >= '" + ngay_thanh_toan + " 00:00' AND NGAY_RV <= '" + ngay_thanh_toan + " 23:59:59'";
              }
@@ -379,9 +376,9 @@ namespace Xem_gio
                  // ORDER BY is added here rather than in the filter string so that the shown query
                  // is exactly the WHERE part.
                  SqlDataAdapter adt = new SqlDataAdapter(sql + " ORDER BY ngay", conn);
-                 System.Data.DataTable tablebn_cu = new System.Data.DataTable();
-                 adt.Fill(tablebn_cu);
-                 dataGridView_LOG.DataSource = tablebn_cu;
+                 DataTable table_loi = new DataTable();
+                 adt.Fill(table_loi);
+                 dataGridView_LOG.DataSource = table_loi;
              }
              catch (Exception f)
              {
@@ -430,7 +427,7 @@ namespace Xem_gio
                         {
                             SqlCommand command1 = new SqlCommand(sql2, conn);
                             SqlDataReader reader1 = command1.ExecuteReader();
-                            System.Data.DataTable dt1 = new System.Data.DataTable();
+                            DataTable dt1 = new DataTable();
                             // Declaring the column before Load keeps ValueMember "name" valid when
                             // no rows come back.
                             dt1.Columns.Add("name", typeof(string));
@@ -462,13 +459,11 @@ namespace Xem_gio
                 Connection_his.Open();
                 try
                 {
-                    SqlCommand cmdf_1;
-                    SqlDataAdapter adtf_1;
-                    cmdf_1 = new SqlCommand(sql, Connection_his);
-                    adtf_1 = new SqlDataAdapter(cmdf_1);
-                    System.Data.DataTable tablef_1 = new System.Data.DataTable();
-                    adtf_1.Fill(tablef_1);
-                    foreach (DataRow Row in tablef_1.Rows)
+                    SqlCommand cmd_khoa = new SqlCommand(sql, Connection_his);
+                    SqlDataAdapter adt_khoa = new SqlDataAdapter(cmd_khoa);
+                    DataTable table_khoa = new DataTable();
+                    adt_khoa.Fill(table_khoa);
+                    foreach (DataRow Row in table_khoa.Rows)
                     {
                         cbo_khoa_xep_giuong.Items.Add(Row["tenkk"] + " (" + Row["makk"] + ")");
                     }
@@ -502,11 +497,11 @@ namespace Xem_gio
                 Connection_his.Open();
                 try
                 {
-                    SqlDataAdapter adtf_1 = new SqlDataAdapter(sql,Connection_his);
-                    adtf_1.SelectCommand.Parameters.AddWithValue("@makk", label_ma_kk_giuong.Text);
-                    System.Data.DataTable dt_3 = new System.Data.DataTable();
-                    adtf_1.Fill(dt_3);
-                    dataGridView_giuong.DataSource = dt_3;
+                    SqlDataAdapter adt_giuong = new SqlDataAdapter(sql,Connection_his);
+                    adt_giuong.SelectCommand.Parameters.AddWithValue("@makk", label_ma_kk_giuong.Text);
+                    DataTable table_giuong = new DataTable();
+                    adt_giuong.Fill(table_giuong);
+                    dataGridView_giuong.DataSource = table_giuong;
                     try
                     {
                         kiem_tra_giuong();
@@ -525,13 +520,12 @@ namespace Xem_gio
         }
         public void kiem_tra_giuong()
         {
-            // With only the blank new row present, a is -1 and both loops are skipped.
-            int a = dataGridView_giuong.RowCount - 2;
-            int b = a;
+            // With only the blank new row present, dong_cuoi is -1 and both loops are skipped.
+            int dong_cuoi = dataGridView_giuong.RowCount - 2;
             // Row indexes run 0..RowCount-2 because the grid keeps a trailing blank new row; the
             // candidate bed ids gathered here feed the free-bed query below.
-            System.Collections.Generic.List<string> ds_magiuong = new System.Collections.Generic.List<string>();
-            for (int j = 0; j <= a; j++)
+            List<string> ds_magiuong = new List<string>();
+            for (int j = 0; j <= dong_cuoi; j++)
             {
                 string phay = "','";
                 if (j == 0) { phay = "'"; }
@@ -547,10 +541,9 @@ namespace Xem_gio
                 // Every row is compared against every row, so a bed shared by three stays gives
                 // all three rows the "Trùng" mark; a row never matches itself because STT is
                 // unique per result.
-                for (int i = 0; i <= b; i++)
+                for (int i = 0; i <= dong_cuoi; i++)
                 {
                     string stt2 = dataGridView_giuong.Rows[i].Cells["stt"].Value.ToString();
-                    string makcb2 = dataGridView_giuong.Rows[i].Cells["makcb_g"].Value.ToString();
                     string sogiuong2 = dataGridView_giuong.Rows[i].Cells["sogiuong"].Value.ToString();
                     // STT comes from ROW_NUMBER in the load query, so it tells rows apart even
                     // when the same patient appears twice on one bed.
@@ -561,7 +554,7 @@ namespace Xem_gio
                 }
             }
             richTextBox1.Text = richTextBox1.Text + "'"; //Đây là lệnh sql lấy giường
-            string sql_21;
+            string sql_giuong_trong;
             // One named parameter per occupied bed, e.g. three beds give
             // "@magiuong0,@magiuong1,@magiuong2" inside NOT IN, so bed ids never enter the SQL
             // text.
@@ -572,26 +565,26 @@ namespace Xem_gio
             }
             // With no occupied beds the NOT in list is left out, as "NOT in ()" is not valid SQL,
             // and every bed of the department is free.
-            sql_21 = "SELECT * FROM dmgiuong WHERE " + (ds_magiuong.Count > 0 ? "magiuong NOT in (" + string.Join(",", ten_tham_so) + ") and " : "") + "makk = @makk ORDER BY sogiuong";
+            sql_giuong_trong = "SELECT * FROM dmgiuong WHERE " + (ds_magiuong.Count > 0 ? "magiuong NOT in (" + string.Join(",", ten_tham_so) + ") and " : "") + "makk = @makk ORDER BY sogiuong";
             SqlConnection conn = new SqlConnection(connectionString_his);
-            SqlCommand cmdf_21 = new SqlCommand(sql_21, conn);
+            SqlCommand cmd_giuong_trong = new SqlCommand(sql_giuong_trong, conn);
             for (int p = 0; p < ds_magiuong.Count; p++)
             {
-                cmdf_21.Parameters.AddWithValue(ten_tham_so[p], ds_magiuong[p]);
+                cmd_giuong_trong.Parameters.AddWithValue(ten_tham_so[p], ds_magiuong[p]);
             }
-            cmdf_21.Parameters.AddWithValue("@makk", label_ma_kk_giuong.Text);
+            cmd_giuong_trong.Parameters.AddWithValue("@makk", label_ma_kk_giuong.Text);
             conn.Open();
-            SqlDataAdapter adtf_1 = new SqlDataAdapter(cmdf_21);
-            System.Data.DataTable tablef_21 = new System.Data.DataTable();
+            SqlDataAdapter adt_giuong_trong = new SqlDataAdapter(cmd_giuong_trong);
+            DataTable table_giuong_trong = new DataTable();
             try
             {
-                adtf_1.Fill(tablef_21);
+                adt_giuong_trong.Fill(table_giuong_trong);
             }
             finally
             {
                 conn.Close();
             }
-            foreach (DataRow Row in tablef_21.Rows)
+            foreach (DataRow Row in table_giuong_trong.Rows)
             {
                 try
                 {
