@@ -404,8 +404,8 @@ namespace Xem_gio
             int dem_loi = 0;
             // The last index to check, skipping the new-row placeholder. An empty grid gives -1,
             // so the loop does not run.
-            int row_count_cb = dataGridView_chi_dinh_bn.RowCount - 2;
-            for (int i1 = 0; i1 <= row_count_cb; ++i1)
+            int dong_cuoi = dataGridView_chi_dinh_bn.RowCount - 2;
+            for (int i1 = 0; i1 <= dong_cuoi; ++i1)
             {
                 // The order time is sent as an ISO-style text parameter, so it compares the same
                 // way regardless of the local date format.
@@ -445,13 +445,13 @@ namespace Xem_gio
                 Application.DoEvents();
             }
 
-            // With row_count_cb below 0, meaning no data row, neither summary message is shown.
-            if (dem_loi == 0 && row_count_cb >= 0)
+            // With dong_cuoi below 0, meaning no data row, neither summary message is shown.
+            if (dem_loi == 0 && dong_cuoi >= 0)
             {
                 MessageBox.Show(" $_$_$_$__XIN CHÚC MỪNG BẠN__$_$_$_$ \r\n \r\n QUÁ TRÌNH KIỂM TRA KHÔNG PHÁT HIỆN LỖI", "THÔNG BÁO", MessageBoxButtons.OK);
                 check_ver();
             }
-            else if (dem_loi != 0 && row_count_cb >= 0)
+            else if (dem_loi != 0 && dong_cuoi >= 0)
             {
                 MessageBox.Show("Chương trình phát hiện " + dem_loi + " lỗi.", "CÓ LỖI KHI KIỂM TRA");
             }

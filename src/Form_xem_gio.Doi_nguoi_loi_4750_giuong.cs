@@ -608,12 +608,12 @@ namespace Xem_gio
             sqlCon.Open();
             try
             {
-                SqlCommand cmd_tim_BN_QT = new SqlCommand("SELECT mathe + maql + matinh+maquan+thutu as sothe, * FROM dangkythebhyt WHERE makcb=@makcb", sqlCon);
-                cmd_tim_BN_QT.Parameters.AddWithValue("@makcb", makcb);
-                SqlDataReader MyReader_tim_BN = cmd_tim_BN_QT.ExecuteReader();
-                if (MyReader_tim_BN.Read() == true)
+                SqlCommand cmd_the_bhyt = new SqlCommand("SELECT mathe + maql + matinh+maquan+thutu as sothe, * FROM dangkythebhyt WHERE makcb=@makcb", sqlCon);
+                cmd_the_bhyt.Parameters.AddWithValue("@makcb", makcb);
+                SqlDataReader reader_the_bhyt = cmd_the_bhyt.ExecuteReader();
+                if (reader_the_bhyt.Read() == true)
                 {
-                    doi_tuong_kcb = MyReader_tim_BN["sothe"].ToString();
+                    doi_tuong_kcb = reader_the_bhyt["sothe"].ToString();
                 }
             }
             catch (Exception f)
