@@ -317,9 +317,9 @@ namespace Xem_gio
                         SqlCommand command_insert_update_dl = new SqlCommand(queue_insert_update_dl, Connection_4750);
                         command_insert_update_dl.ExecuteNonQuery();
                     }
-                    catch (Exception ex23)
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("Lỗi: " + ex23.Message, "*LỖI INSERT 2*", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Lỗi: " + ex.Message, "*LỖI INSERT 2*", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         richTextBox_sql.Text = queue_insert_update_dl;
                         if (MessageBox.Show(queue_insert_update_dl, "OK để copy", MessageBoxButtons.OKCancel) == DialogResult.OK)
                         {

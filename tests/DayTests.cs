@@ -6,7 +6,7 @@ namespace Xem_gio.Tests
 {
     public class DayTests
     {
-        public static void Days(Ui ui, int from, int to)
+        internal static void Days(Ui ui, int from, int to)
         {
             ui.Get<DateTimePicker>("dateTimePicker_tu_ngay_xem").Value = new DateTime(2026, 12, from);
             ui.Get<DateTimePicker>("dateTimePicker_den_ngay_xem").Value = new DateTime(2026, 12, to);
